@@ -1,0 +1,8 @@
+namespace InterMsg
+{
+    public enum Endian
+    {
+        LITTLE_ENDIAN = 0,
+        BIG_ENDINAN = 1,
+    }
+}
