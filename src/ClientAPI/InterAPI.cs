@@ -7,11 +7,6 @@ namespace InterMsg
 {
 	public partial class InterClient
 	{
-        static private uint mTempSrcId=0;
-        public Dictionary<int, InterItemDef> mItemDesp2;
-		public InterCharacter mMainCharacter { get; set; }
-        public InterMap mMap;
-        ByteArray mMsg;
         
         private void netResInfoPlayer(ByteArray mMsg)
         {

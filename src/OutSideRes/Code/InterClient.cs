@@ -101,7 +101,7 @@ namespace InterMsg
 			case 12291:
 				this.mMainCharacter.mName = this.readString(this.mMsg);
 				this.mMainCharacter.mID = this.mMsg.readUnsignedInt();
-				this.mTempSrcId = this.mMainCharacter.mID;
+				InterClient.mTempSrcId = this.mMainCharacter.mID;
 				this.mMainCharacter.mX = this.mMsg.readInt();
 				this.mMainCharacter.mY = this.mMsg.readInt();
 				this.mMainCharacter.mDir = this.mMsg.readInt();
@@ -226,7 +226,7 @@ namespace InterMsg
 							if (this.mMap.mGhosts != null && this.mMap.mGhosts.ContainsKey(id2.ToString()))
 							{
 								this.mMap.mGhosts[id2.ToString()].mRebornLevel = value - 100000;
-								InterClientEvent.Call_NOTIFY_NEW＿REBORNATTRIBUTE_CHANGE(id2);
+								InterClientEvent.Call_NOTIFY_NEW_REBORNATTRIBUTE_CHANGE(id2);
 							}
 						}
 					}

@@ -111,6 +111,12 @@ public const int ITEM_FLAG_BIND = 1;
 public const int ITEM_FLAG_USE_BIND = 2;
 public const int ITEM_FLAG_JIPING = 4;
 
+public enum ITEM_FLAG
+{
+	ITEM_FLAG_BIND = 1,
+	ITEM_FLAG_USEBIND = 2,
+}
+
 //物品位置(do not modify)
 public const int ITEM_WEAPON_POSITION = -4;
 public const int ITEM_CLOTH_POSITION = -6;

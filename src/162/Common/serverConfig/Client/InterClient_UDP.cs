@@ -768,9 +768,9 @@ namespace InterMsg
                 mBeautyTimer.Interval = mTime * 100;
                 mBeautyFlag = 1;
                 mOldCloth = oldCloth;
-                this.mWeapon = mWeapon;
-                this.mTexiao = mTexiao;
-                this.mEquipef = mEquipef;
+                InterClient.mWeapon = mWeapon;
+                InterClient.mTexiao = mTexiao;
+                InterClient.mEquipef = mEquipef;
             }
             lock (mMap.mGhosts)
             {

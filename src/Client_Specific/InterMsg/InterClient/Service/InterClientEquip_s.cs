@@ -54,7 +54,7 @@ namespace InterMsg
 				for (int j = 0; j < itemPosition.Length; j++)
 				{
 					int key2 = itemPosition[j];
-					if (((InterMiniGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems.ContainsKey(key2) && this.mItemDesp2[((InterItem)((InterMiniGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems[key2]).mTypeID].SubType == itemDef.SubType)
+					if (((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems.ContainsKey(key2) && this.mItemDesp2[((InterItem)((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems[key2]).mTypeID].SubType == itemDef.SubType)
 					{
 						item_count++;
 					}
@@ -252,9 +252,9 @@ namespace InterMsg
 				for (int j = 0; j < array.Length; j++)
 				{
 					int key2 = array[j];
-					if (((InterMiniGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems.ContainsKey(key2))
+					if (((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems.ContainsKey(key2))
 					{
-						int mTypeID2 = ((InterItem)((InterMiniGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems[key2]).mTypeID;
+						int mTypeID2 = ((InterItem)((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems[key2]).mTypeID;
 						if (mTypeID2 == itemDef.mTypeID)
 						{
 							return true;

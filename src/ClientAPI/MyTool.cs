@@ -1,0 +1,41 @@
+namespace MyTool
+{
+    //// 技能类型(顺序同PromptString技能名称表, 普通攻击为100)
+    public enum eActionType
+    {
+        ACTION_FLEX = 101,
+        ACTION_MAGIC_ATTACK,
+        ACTION_MAGIC_DEFENCE1,
+        ACTION_MAGIC_DEFENCE2,
+        ACTION_HEAL,
+        ACTION_POISON,
+        ACTION_POWER_HIT,
+        ACTION_BACKSTAB,
+        ACTION_SPECIAL_AGILITY,
+        ACTION_ATTACK_MUCH,
+        ACTION_DETERMINATION,
+        ACTION_KILLING_BLOW,
+        ACTION_IRON_SHIRT,
+        ACTION_SKY_MOTE,
+        ACTION_CUT_MP,
+        ACTION_FLY,
+        ACTION_RANDOM_MOVE,
+        ACTION_JINGGANG,
+        ACTiON_FIXED_POS,
+        ACTION_MAGIC_SUIT,
+        ACTION_KILLSWORD,
+        ACTION_MULTISWORD,
+        ACTION_BANSUI,
+        ACTION_SHOOT_SWORD,
+        ACTION_ROBUST,
+        ACTION_DOGE,
+        ACTION_TUIQI,
+        ACTION_YINBI,
+        ACTION_JINZONG,
+        ACTION_LOCKTIME,
+        ACTION_BREATH,
+        ACTION_SPIRIT,
+        ACTION_KILLSWORD2,
+        ACTION_MODE_PKPUT,
+    }
+}

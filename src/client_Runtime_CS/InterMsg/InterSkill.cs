@@ -1,0 +1,31 @@
+using MyTool;
+
+namespace InterMsg
+{
+public class InterSkill 
+{
+public int mTypeID = 0;
+public int mLevel = 0;
+public int mExp = 0;
+public int mParam1 = 0;
+public int misactive = 0;
+
+public const int SKILL_NORMAL_ATTACK = 100; ///普通攻击
+
+//// 近身技能(普通攻击及战士剑法)
+public static bool IsNearSkill(int skill_type)
+{
+	switch (skill_type)
+	{
+	case SKILL_NORMAL_ATTACK:
+	case (int)eActionType.ACTION_MAGIC_ATTACK:    //攻杀剑法
+	case (int)eActionType.ACTION_MAGIC_DEFENCE1:  //刺杀剑法
+	case (int)eActionType.ACTION_MAGIC_DEFENCE2:  //半月斩
+	case (int)eActionType.ACTION_POISON:          //烈火斩
+		return true;
+	default:
+		return false;
+	}
+}
+}
+}
