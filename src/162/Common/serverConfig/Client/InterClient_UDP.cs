@@ -348,7 +348,6 @@ namespace InterMsg
             if (1 == act_type)
             {// search
                 mTreasureFindResult.Clear();
-                mTreasureFindResult = null;
                 mTreasureFindResult = new List<object>();
 
                 for (i = 0; i < howmany; i++)
@@ -363,7 +362,6 @@ namespace InterMsg
             }
             else if (2 == act_type)
             {// list
-                mTreasureList = null;
                 mTreasureList = new List<object>();
 
                 for (i = 0; i < howmany; i++)
@@ -378,7 +376,6 @@ namespace InterMsg
             }
             else if (3 == act_type)
             {// recent
-                mTreasureRecentList = null;
                 mTreasureRecentList = new List<object>();
 
                 for (i = 0; i < howmany; i++)
@@ -393,7 +390,6 @@ namespace InterMsg
             }
             else if (4 == act_type)
             {// news
-                mTreasureFindNews = null;
                 mTreasureFindNews = new List<object>();
 
                 for (i = 0; i < howmany; i++)

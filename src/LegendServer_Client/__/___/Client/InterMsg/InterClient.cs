@@ -127,47 +127,47 @@ namespace InterMsg {
 
         public string mGuildCondition {
             get { lock(_mGuildCondition) { return _mGuildCondition;} }
-            set { lock(_mGuildCondition) { _mGuildCondition = mGuildCondition;}}
+            set { lock(_mGuildCondition) { _mGuildCondition = value;}}
         }
         public string mRegURL{
             get { lock(_mRegURL) { return _mRegURL;} }
-            set { lock(_mRegURL) { _mRegURL = mRegURL;}}
+            set { lock(_mRegURL) { _mRegURL = value;}}
         }
         public string mLoginURL{
             get { lock(_mLoginURL) { return _mLoginURL;} }
-            set { lock(_mLoginURL) { _mLoginURL = mLoginURL;}}
+            set { lock(_mLoginURL) { _mLoginURL = value;}}
         }
         public string mPayURL{
             get { lock(_mPayURL) { return _mPayURL;} }
-            set { lock(_mPayURL) { _mPayURL = mPayURL;}}
+            set { lock(_mPayURL) { _mPayURL = value;}}
         }
         public string mWebhomeURL{
             get { lock(_mWebhomeURL) { return _mWebhomeURL;} }
-            set { lock(_mWebhomeURL) { _mWebhomeURL = mWebhomeURL;}}
+            set { lock(_mWebhomeURL) { _mWebhomeURL = value;}}
         }
         public string mBBSURL{
             get { lock(_mBBSURL) { return _mBBSURL;} }
-            set { lock(_mBBSURL) { _mBBSURL = mBBSURL;}}
+            set { lock(_mBBSURL) { _mBBSURL = value;}}
         }
         public string mDownloadURL{
             get { lock(_mDownloadURL) { return _mDownloadURL;} }
-            set { lock(_mDownloadURL) { _mDownloadURL = mDownloadURL;}}
+            set { lock(_mDownloadURL) { _mDownloadURL = value;}}
         }
         public string mKefuURL{
             get { lock(_mKefuURL) { return _mKefuURL;} }
-            set { lock(_mKefuURL) { _mKefuURL = mKefuURL;}}
+            set { lock(_mKefuURL) { _mKefuURL = value;}}
         }
         public string mFangchmURL{
             get { lock(_mFangchmURL) { return _mFangchmURL;} }
-            set { lock(_mFangchmURL) { _mFangchmURL = mFangchmURL;}}
+            set { lock(_mFangchmURL) { _mFangchmURL = value;}}
         }
         public string mInfoItemExchangeMsg{
             get { lock(_mInfoItemExchangeMsg) { return _mInfoItemExchangeMsg;} }
-            set { lock(_mInfoItemExchangeMsg) { _mInfoItemExchangeMsg = mInfoItemExchangeMsg;}}
+            set { lock(_mInfoItemExchangeMsg) { _mInfoItemExchangeMsg = value;}}
         }
         public string mBlackBoardTitle{
             get { lock(_mBlackBoardTitle) { return _mBlackBoardTitle;} }
-            set { lock(_mBlackBoardTitle) { _mBlackBoardTitle = mBlackBoardTitle;}}
+            set { lock(_mBlackBoardTitle) { _mBlackBoardTitle = value;}}
         }
         public string mBlackBoardMsg{
             get { lock(_mBlackBoardMsg) { return _mBlackBoardMsg;} }
@@ -176,105 +176,105 @@ namespace InterMsg {
         public string mKingGuild = null;
         public string mResPath{
             get { lock(_mResPath) { return _mResPath;} }
-            set { lock(_mResPath) { _mResPath = mResPath;}}
+            set { lock(_mResPath) { _mResPath = value;}}
         }
 
         // status
         public List<InterChar> mCharList {
             get { lock(_mCharList) { return _mCharList;} }
-            set { lock(_mCharList) { _mCharList = mCharList;}}
+            set { lock(_mCharList) { _mCharList = value;}}
         }
         public InterCharacter mMainCharacter {
             get { lock(_mMainCharacter) { return _mMainCharacter;} }
-            set { lock(_mMainCharacter) { _mMainCharacter = mMainCharacter;}}
+            set { lock(_mMainCharacter) { _mMainCharacter = value;}}
         }
         public List<int> mStrongData {
             get { lock(_mStrongData) { return _mStrongData;} }
-            set { lock(_mStrongData) { _mStrongData = mStrongData;}}
+            set { lock(_mStrongData) { _mStrongData = value;}}
         }
         public Dictionary<object,InterMountDef> mMountDesp {
             get { lock(_mMountDesp) { return _mMountDesp;} }
-            set { lock(_mMountDesp) { _mMountDesp = mMountDesp;}}
+            set { lock(_mMountDesp) { _mMountDesp = value;}}
         }
         public Dictionary<string,object> mEnable_Window {
             get { lock(_mEnable_Window) { return _mEnable_Window;} }
-            set { lock(_mEnable_Window) { _mEnable_Window = mEnable_Window;}}
+            set { lock(_mEnable_Window) { _mEnable_Window = value;}}
         }
         public Dictionary<object,object> mCountDownTime {
             get { lock(_mCountDownTime) { return _mCountDownTime;} }
-            set { lock(_mCountDownTime) { _mCountDownTime = mCountDownTime;}}
+            set { lock(_mCountDownTime) { _mCountDownTime = value;}}
         }
         public Dictionary<object,object> mGemList {
             get { lock(_mGemList) { return _mGemList;} }
-            set { lock(_mGemList) { _mGemList = mGemList;}}
+            set { lock(_mGemList) { _mGemList = value;}}
         }
         public Dictionary<object,object> mEquipWindow {
             get { lock(_mEquipWindow) { return _mEquipWindow;} }
-            set { lock(_mEquipWindow) { _mEquipWindow = mEquipWindow;}}
+            set { lock(_mEquipWindow) { _mEquipWindow = value;}}
         }
         public Dictionary<int,Dictionary<int,InterEquipWindow>> mTargetEquipWindow {
             get { lock(_mTargetEquipWindow) { return _mTargetEquipWindow;} }
-            set { lock(_mTargetEquipWindow) { _mTargetEquipWindow = mTargetEquipWindow;}}
+            set { lock(_mTargetEquipWindow) { _mTargetEquipWindow = value;}}
         }
         public Dictionary<object,object> mSkillDesp {
             get { lock(_mSkillDesp) { return _mSkillDesp;} }
-            set { lock(_mSkillDesp) { _mSkillDesp = mSkillDesp;}}
+            set { lock(_mSkillDesp) { _mSkillDesp = value;}}
         }
         public Dictionary<int,object> mSuitSetDesp {
             get { lock(_mSuitSetDesp) { return _mSuitSetDesp;} }
-            set { lock(_mSuitSetDesp) { _mSuitSetDesp = mSuitSetDesp;}}
+            set { lock(_mSuitSetDesp) { _mSuitSetDesp = value;}}
         }
         public Dictionary<object,object> mVcoinShopItemList {
             get { lock(_mVcoinShopItemList) { return _mVcoinShopItemList;} }
-            set { lock(_mVcoinShopItemList) { _mVcoinShopItemList = mVcoinShopItemList;}}
+            set { lock(_mVcoinShopItemList) { _mVcoinShopItemList = value;}}
         }
         public List<object> mTreasureList {
             get { lock(_mTreasureList) { return _mTreasureList;} }
-            set { lock(_mTreasureList) { _mTreasureList = mTreasureList;}}
+            set { lock(_mTreasureList) { _mTreasureList = value;}}
         }
         public List<object> mTreasureRecentList {
             get { lock(_mTreasureRecentList) { return _mTreasureRecentList;} }
-            set { lock(_mTreasureRecentList) { _mTreasureRecentList = mTreasureRecentList;}}
+            set { lock(_mTreasureRecentList) { _mTreasureRecentList = value;}}
         }
         public List<object> mTreasureFindResult {
             get { lock(_mTreasureFindResult) { return _mTreasureFindResult;} }
-            set { lock(_mTreasureFindResult) { _mTreasureFindResult = mTreasureFindResult;}}
+            set { lock(_mTreasureFindResult) { _mTreasureFindResult = value;}}
         }
         public List<object> mTreasureFindNews {
             get { lock(_mTreasureFindNews) { return _mTreasureFindNews;} }
-            set { lock(_mTreasureFindNews) { _mTreasureFindNews = mTreasureFindNews;}}
+            set { lock(_mTreasureFindNews) { _mTreasureFindNews = value;}}
         }
         public Dictionary<string,InterGuild> mGuildList {
             get { lock(_mGuildList) { return _mGuildList;} }
-            set { lock(_mGuildList) { _mGuildList = mGuildList;}}
+            set { lock(_mGuildList) { _mGuildList = value;}}
         }
         public InterGhost mVcoinShopNpc{
             get { lock(_mVcoinShopNpc) { return _mVcoinShopNpc;} }
-            set { lock(_mVcoinShopNpc) { _mVcoinShopNpc = mVcoinShopNpc;}}
+            set { lock(_mVcoinShopNpc) { _mVcoinShopNpc = value;}}
         }
         public Dictionary<string,List<string>> mMiniMapConn {
             get { lock(_mMiniMapConn) { return _mMiniMapConn;} }
-            set { lock(_mMiniMapConn) { _mMiniMapConn = mMiniMapConn;}}
+            set { lock(_mMiniMapConn) { _mMiniMapConn = value;}}
         }
         public List<object> mChatHistroy {
             get { lock(_mChatHistroy) { return _mChatHistroy;} }
-            set { lock(_mChatHistroy) { _mChatHistroy = mChatHistroy;}}
+            set { lock(_mChatHistroy) { _mChatHistroy = value;}}
         }
         public List<Dictionary<object,object>> mChartData {
             get { lock(_mChartData) { return _mChartData;} }
-            set { lock(_mChartData) { _mChartData = mChartData;}}
+            set { lock(_mChartData) { _mChartData = value;}}
         }
         public List<object> mConsignBuyData {
             get { lock(_mConsignBuyData) { return _mConsignBuyData;} }
-            set { lock(_mConsignBuyData) { _mConsignBuyData = mConsignBuyData;}}
+            set { lock(_mConsignBuyData) { _mConsignBuyData = value;}}
         }
         public Dictionary<object,object> mHuntLifeDesp {
             get { lock(_mHuntLifeDesp) { return _mHuntLifeDesp;} }
-            set { lock(_mHuntLifeDesp) { _mHuntLifeDesp = mHuntLifeDesp;}}
+            set { lock(_mHuntLifeDesp) { _mHuntLifeDesp = value;}}
         }
         public List<object> mHuntData {
             get { lock(_mHuntData) { return _mHuntData;} }
-            set { lock(_mHuntData) { _mHuntData = mHuntData;}}
+            set { lock(_mHuntData) { _mHuntData = value;}}
         }
 
         private uint getcurtime() {
