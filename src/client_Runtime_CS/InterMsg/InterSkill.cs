@@ -10,14 +10,12 @@ public int mExp = 0;
 public int mParam1 = 0;
 public int misactive = 0;
 
-public const int SKILL_NORMAL_ATTACK = 100; ///普通攻击
-
 //// 近身技能(普通攻击及战士剑法)
 public static bool IsNearSkill(int skill_type)
 {
 	switch (skill_type)
 	{
-	case SKILL_NORMAL_ATTACK:
+	case 100:                                     //普通攻击
 	case (int)eActionType.ACTION_MAGIC_ATTACK:    //攻杀剑法
 	case (int)eActionType.ACTION_MAGIC_DEFENCE1:  //刺杀剑法
 	case (int)eActionType.ACTION_MAGIC_DEFENCE2:  //半月斩
