@@ -16,23 +16,10 @@ namespace InterMsg.Tests
             return string.Concat(Enumerable.Repeat(" i:0", n));
         }
 
-        // Each action must reach the stand-in as its request id with the expected body.
-        static void CheckRequests(params (Action<InterClient> act, int id, string hex)[] table)
-        {
-            using (Session s = new Session(""))
-            {
-                foreach (var (act, id, hex) in table)
-                {
-                    act(s.Client);
-                    Assert.Equal(hex, s.Request(id));
-                }
-            }
-        }
-
         [Fact]
         public void MountRequestsSendTheirFields()
         {
-            CheckRequests(
+            Session.CheckRequests(
                 (c => c.OperatorMount(1, 4, 20000005), 16375, Session.Hex(1, 4, 20000005)),
                 (c => c.GetMountDesp(30000002), 16378, Session.Hex(30000002)));
         }
@@ -75,7 +62,7 @@ namespace InterMsg.Tests
         [Fact]
         public void VipGiftAchievementAndSignRequestsSendTheirFields()
         {
-            CheckRequests(
+            Session.CheckRequests(
                 (c => c.GetVipinfo(3), 16262, Session.Hex(3)),
                 (c => c.GetVipGift(), 16264, ""),
                 (c => c.ReqToBeVip(2), 16267, Session.Hex(2)),
@@ -144,7 +131,7 @@ namespace InterMsg.Tests
         [Fact]
         public void MarketRankingHuntAndTreasureRequestsSendTheirFields()
         {
-            CheckRequests(
+            Session.CheckRequests(
                 (c => c.ChangeConsignSellStatus(1, 6, 2, 900), 16293, Session.Hex(1, 6, 2, 900)),
                 (c => c.ReqConsignBuyItem(11, 12), 16297, Session.Hex(11, 12)),
                 (c => c.ReqGetConsignMoney(), 16299, ""),

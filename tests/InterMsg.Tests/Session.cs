@@ -96,6 +96,19 @@ namespace InterMsg.Tests
             File.Delete(scriptPath);
         }
 
+        // Each action must reach the stand-in as its request id with the expected body.
+        public static void CheckRequests(params (Action<InterClient> send, int id, string hex)[] table)
+        {
+            using (Session s = new Session(""))
+            {
+                foreach (var (send, id, hex) in table)
+                {
+                    send(s.Client);
+                    Assert.Equal(hex, s.Request(id));
+                }
+            }
+        }
+
         // Hex of little-endian fields as SendMsg writes them: ints, and strings with their 0 byte.
         public static string Hex(params object[] fields)
         {

@@ -13,69 +13,48 @@ namespace InterMsg.Tests
             return "15120 16129 u:" + id + " i:0 s:" + name + " i:0 i:0 i:0 i:0 i:0 i:0 i:0 i:0 i:0 i:0 i:0 i:0 i:0\n";
         }
 
-        static void SendsEach(Session s, params (Action act, int id, string hex)[] table)
-        {
-            foreach (var row in table)
-            {
-                row.act();
-                Assert.Equal(row.hex, s.Request(row.id));
-            }
-        }
-
         [Fact]
         public void GuildRequestsSendTheirIdsAndFields()
         {
-            using (Session s = new Session(""))
-            {
-                InterClient c = s.Client;
-                SendsEach(s,
-                    (() => c.ListGuild(3), 14080, Session.Hex(3)),
-                    (() => c.CreateGuild("龙门", 1), 14112, Session.Hex("龙门", 1)),
-                    (() => c.JoinGuild("龙门", 2), 14128, Session.Hex("龙门", 2)),
-                    (() => c.LeaveGuild(), 14256, ""),
-                    (() => c.SetGuildInfo("龙门", "desp", "notice"), 14144, Session.Hex("龙门", "desp", "notice")),
-                    (() => c.GetGuildInfo("龙门", 5), 14096, Session.Hex("龙门", 5)),
-                    (() => c.ListGuildMember("龙门", 101), 14160, Session.Hex("龙门", 101)),
-                    (() => c.ListGuildEnemy("龙门"), 14176, Session.Hex("龙门")),
-                    (() => c.ListGuildFriend("龙门"), 14192, Session.Hex("龙门")),
-                    (() => c.ChangeGuildMemberTitle("龙门", "阿三", -1), 14208, Session.Hex("龙门", "阿三", -1)),
-                    (() => c.ChangeEnemyGuild("龙门", "虎帮", 1), 14224, Session.Hex("龙门", "虎帮", 1)),
-                    (() => c.ChangeGuildSet("龙门", 7u), 16399, Session.Hex("龙门", 7u)),
-                    (() => c.Donate(9), 16259, Session.Hex(9)),
-                    (() => c.ActGuildMasterAuth(4), 14194, Session.Hex(4)),
-                    (() => c.ReqGuildShop(2), 16337, Session.Hex(2)),
-                    (() => c.GuildBuy(2, 3, 4), 16341, Session.Hex(2, 3, 4)));
-            }
+            Session.CheckRequests(
+                (c => c.ListGuild(3), 14080, Session.Hex(3)),
+                (c => c.CreateGuild("龙门", 1), 14112, Session.Hex("龙门", 1)),
+                (c => c.JoinGuild("龙门", 2), 14128, Session.Hex("龙门", 2)),
+                (c => c.LeaveGuild(), 14256, ""),
+                (c => c.SetGuildInfo("龙门", "desp", "notice"), 14144, Session.Hex("龙门", "desp", "notice")),
+                (c => c.GetGuildInfo("龙门", 5), 14096, Session.Hex("龙门", 5)),
+                (c => c.ListGuildMember("龙门", 101), 14160, Session.Hex("龙门", 101)),
+                (c => c.ListGuildEnemy("龙门"), 14176, Session.Hex("龙门")),
+                (c => c.ListGuildFriend("龙门"), 14192, Session.Hex("龙门")),
+                (c => c.ChangeGuildMemberTitle("龙门", "阿三", -1), 14208, Session.Hex("龙门", "阿三", -1)),
+                (c => c.ChangeEnemyGuild("龙门", "虎帮", 1), 14224, Session.Hex("龙门", "虎帮", 1)),
+                (c => c.ChangeGuildSet("龙门", 7u), 16399, Session.Hex("龙门", 7u)),
+                (c => c.Donate(9), 16259, Session.Hex(9)),
+                (c => c.ActGuildMasterAuth(4), 14194, Session.Hex(4)),
+                (c => c.ReqGuildShop(2), 16337, Session.Hex(2)),
+                (c => c.GuildBuy(2, 3, 4), 16341, Session.Hex(2, 3, 4)));
         }
 
         [Fact]
         public void GroupAndFriendRequestsSendTheirIdsAndFields()
         {
-            using (Session s = new Session(""))
-            {
-                InterClient c = s.Client;
-                SendsEach(s,
-                    (() => c.FriendChange("阿三", 2), 14592, Session.Hex("阿三", 2)),
-                    (() => c.FriendFresh(), 14608, ""),
-                    (() => c.GroupDisband(), 14465, ""),
-                    (() => c.GroupPickMode(), 14448, ""),
-                    (() => c.GroupKickMember("阿四"), 14464, Session.Hex("阿四")),
-                    (() => c.FastTeam("阿五"), 16371, Session.Hex("阿五")));
-            }
+            Session.CheckRequests(
+                (c => c.FriendChange("阿三", 2), 14592, Session.Hex("阿三", 2)),
+                (c => c.FriendFresh(), 14608, ""),
+                (c => c.GroupDisband(), 14465, ""),
+                (c => c.GroupPickMode(), 14448, ""),
+                (c => c.GroupKickMember("阿四"), 14464, Session.Hex("阿四")),
+                (c => c.FastTeam("阿五"), 16371, Session.Hex("阿五")));
         }
 
         [Fact]
         public void MailRequestsSendTheirIdsAndIndex()
         {
-            using (Session s = new Session(""))
-            {
-                InterClient c = s.Client;
-                SendsEach(s,
-                    (() => c.OpenMail(), 16363, ""),
-                    (() => c.GetMailTitle(4), 16365, Session.Hex(4)),
-                    (() => c.GetMailData(5), 16367, Session.Hex(5)),
-                    (() => c.GetMailItem(6), 16369, Session.Hex(6)));
-            }
+            Session.CheckRequests(
+                (c => c.OpenMail(), 16363, ""),
+                (c => c.GetMailTitle(4), 16365, Session.Hex(4)),
+                (c => c.GetMailData(5), 16367, Session.Hex(5)),
+                (c => c.GetMailItem(6), 16369, Session.Hex(6)));
         }
 
         [Fact]

@@ -8,18 +8,6 @@ namespace InterMsg.Tests
 {
     public class TradeAndForgeTests
     {
-        static void CheckRequests((Action<InterClient> send, int id, string hex)[] table)
-        {
-            using (Session s = new Session(""))
-            {
-                foreach (var r in table)
-                {
-                    r.send(s.Client);
-                    Assert.Equal(r.hex, s.Request(r.id));
-                }
-            }
-        }
-
         // The 29 ints of 16184 TRADE_ITEM: side, pos, type id, dura max, duration, then the rest.
         static string TradeItem(int side, int pos, int typeId, int duraMax)
         {
@@ -29,7 +17,7 @@ namespace InterMsg.Tests
         [Fact]
         public void TradeRequestsSendTheirIdsAndFields()
         {
-            CheckRequests(new (Action<InterClient>, int, string)[]
+            Session.CheckRequests(new (Action<InterClient>, int, string)[]
             {
                 (c => c.TradeInvite("bob"), 13568, Session.Hex("bob")),
                 (c => c.AgreeTradeInvite("amy"), 13584, Session.Hex("amy")),
@@ -91,7 +79,7 @@ namespace InterMsg.Tests
         [Fact]
         public void ForgingRequestsSendTheirIdsAndFields()
         {
-            CheckRequests(new (Action<InterClient>, int, string)[]
+            Session.CheckRequests(new (Action<InterClient>, int, string)[]
             {
                 (c => c.MergeSteel(1, 2, 3, 4, 5), 14848, Session.Hex(1, 2, 3, 4, 5)),
                 (c => c.UpgradeEquip(6, 7, 8), 14864, Session.Hex(6, 7, 8)),
