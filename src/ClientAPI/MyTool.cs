@@ -32,7 +32,7 @@ namespace MyTool
         ACTION_TUIQI,
         ACTION_YINBI,
         ACTION_JINZONG,
-        ACTION_LOCKTIME,
+        ACTION_LOCKTIME = 132,
         ACTION_BREATH,
         ACTION_SPIRIT,
         ACTION_KILLSWORD2,

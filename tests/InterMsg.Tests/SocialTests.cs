@@ -214,13 +214,16 @@ namespace InterMsg.Tests
             string a = " s:阿三 i:40 i:1 i:0 i:2 i:0 i:900", b = " s:阿四 i:30 i:2 i:1 i:0 i:1 i:500";
             string script =
                 "15120 16163 i:8 i:1 s:小队 s:阿三 i:1" + a + "\n" +
+                "15120 16163 i:8 i:1 s:小队 s:阿三 i:2" + a + b + "\n" +
                 "15120 16164 i:8 i:1 i:1 i:90 i:10 i:100 i:20 i:41 i:0 i:910\n" +
                 "15120 16163 i:8 i:1 s:小队 s:阿三 i:2" + a + b + "\n";
             using (Session s = new Session(script))
             {
                 s.Client.Ping(null, null);
-                for (int i = 0; i < 2; i++) s.Event("GROUP_INFO_CHANGE");
+                for (int i = 0; i < 3; i++) s.Event("GROUP_INFO_CHANGE");
+                Assert.False(s.Fired("NOTIFY_DISCONNECT"));
                 var members = s.Client.mMainCharacter.mGroupMembers;
+                Assert.Equal("阿四", (string)members[1]["name"]);
                 Assert.Equal((2, 1, 90, 10), (members.Count, (int)members[0]["state"], (int)members[0]["hp"], (int)members[0]["mp"]));
                 Assert.False(members[1].ContainsKey("state"));
             }

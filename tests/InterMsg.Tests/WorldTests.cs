@@ -138,6 +138,7 @@ namespace InterMsg.Tests
 
                 Assert.Equal(PromptString.cSkillTipAJ, s.Client.get_skill_tip((int)eActionType.ACTION_MAGIC_ATTACK, 1));
                 Assert.Equal(PromptString.cSkillTipAU, s.Client.get_skill_tip((int)eActionType.ACTION_ATTACK_MUCH, 1));
+                Assert.Equal(PromptString.cSkillTipBN, s.Client.get_skill_tip(132, 1));
             }
         }
 

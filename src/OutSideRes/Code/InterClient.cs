@@ -1167,7 +1167,7 @@ namespace InterMsg
 					dictionary.Add("comat_effectiveness", this.mMsg.readInt());
 					for (id = 0; id < array.Length; id++)
 					{
-						if ((string)array[id]["name"] == (string)dictionary["name"])
+						if ((string)array[id]["name"] == (string)dictionary["name"] && array[id].ContainsKey("state"))
 						{
 							dictionary["state"] = array[id]["state"];
 							dictionary["hp"] = array[id]["hp"];
