@@ -271,7 +271,7 @@ namespace InterMsg
             int upLvl = item.mLevel;
             if (name.IndexOf("(") < 0 && name.IndexOf("[") < 0)
             {
-                string pattern = "/[0-9]/g";
+                string pattern = "[0-9]";
                 name = System.Text.RegularExpressions.Regex.Replace(name, pattern, "");
             }
             string result = "";

@@ -123,10 +123,16 @@ namespace InterMsg.Tests
             InterClient client = new InterClient();
             client.mItemDesp2[130001] = Ruby();
             InterItem item = new InterItem { mTypeID = 20101, mItemFlags = InterItem.ITEM_FLAG_BIND, mAddDC = 4, mStone1 = 130001, mDuration = 8000, mDuraMax = 9000 };
+            InterItemDef sword = Sword();
+            sword.mName = "屠龙刀2";
+            sword.mAntiMagic = 3;
 
-            var tip = client.ItemTip(item, Sword(), null, null, false, false, false);
+            var tip = client.ItemTip(item, sword, null, null, false, false, false);
+            var compared = client.ItemTip(item, sword, new InterItem { mTypeID = 20101 }, Sword(), true, false, false);
 
             Assert.Contains("屠龙刀(绑)", tip["Name"]);
+            Assert.Contains("+30%", tip["Attribute"]);
+            Assert.Contains("+30%", compared["Attribute"]);
             Assert.Contains("12", tip["Need"]);
             Assert.Contains(PromptString.cItemTipDC + ": ", tip["Attribute"]);
             Assert.Contains("-35", tip["Attribute"]);
@@ -166,11 +172,12 @@ namespace InterMsg.Tests
             PromptString.InitTipsColor();
             InterClient client = new InterClient();
 
-            var tip = client.ItemTip(null, new InterItemDef { mName = "护身戒", mDesp = "古戒", mTypeID = 60001, mQuality = 2, mComatEffectiveness = 88, mAC = 3, mACMax = 7 }, null, null, false, false, false);
+            var tip = client.ItemTip(null, new InterItemDef { mName = "护身戒", mDesp = "古戒", mTypeID = 60001, mQuality = 2, mComatEffectiveness = 88, mAC = 3, mACMax = 7, mAntiMagic = 3 }, null, null, false, false, false);
 
             Assert.Equal("[f100ff]护身戒[-]", tip["Name"]);
             Assert.Contains("88", tip["Power"]);
             Assert.Contains("-7", tip["Attribute"]);
+            Assert.Contains("+30%", tip["Attribute"]);
             Assert.Contains("古戒", tip["Desp"]);
         }
 

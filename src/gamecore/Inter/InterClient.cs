@@ -738,7 +738,7 @@ namespace InterMsg
                         result += value;
                     }
                 }
-                value = this.tip_make_equip_base_adv_contrastColor(PromptString.cColorValueBaseNew, PromptString.cItemTipMDodge, (item_define.mAntiMagic) / this.mMaxMagicAnti * 100, 0, (float)(item_define_contrast.mAntiMagic / this.mMaxMagicAnti * 100), "%", this.get_equip_plus_attr(item, item_define, "AntiMagic") / this.mMaxMagicAnti * 100, 0);
+                value = this.tip_make_equip_base_adv_contrastColor(PromptString.cColorValueBaseNew, PromptString.cItemTipMDodge, (item_define.mAntiMagic) * 100 / this.mMaxMagicAnti, 0, (float)(item_define_contrast.mAntiMagic * 100 / this.mMaxMagicAnti), "%", this.get_equip_plus_attr(item, item_define, "AntiMagic") * 100 / this.mMaxMagicAnti, 0);
                 if (value.Length > 0)
                 {
                     if (result.Length > 0)
@@ -952,7 +952,7 @@ namespace InterMsg
                         result += value;
                     }
                 }
-                value = this.tip_make_equip_base_adv(PromptString.cColorValueBaseNew, PromptString.cItemTipMDodge, (item_define.mAntiMagic) / this.mMaxMagicAnti * 100, 0, "%", this.get_equip_plus_attr(item, item_define, "AntiMagic") / this.mMaxMagicAnti * 100, 0);
+                value = this.tip_make_equip_base_adv(PromptString.cColorValueBaseNew, PromptString.cItemTipMDodge, (item_define.mAntiMagic) * 100 / this.mMaxMagicAnti, 0, "%", this.get_equip_plus_attr(item, item_define, "AntiMagic") * 100 / this.mMaxMagicAnti, 0);
                 if (value.Length > 0)
                 {
                     if (result.Length > 0)

@@ -555,7 +555,7 @@ namespace InterMsg
 					text4
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipMDodge, ipd.AntiMagic / this.mMaxMagicAnti * 100, num, "%");
+			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipMDodge, ipd.AntiMagic * 100 / this.mMaxMagicAnti, num, "%");
 			if (text4.Length > 0)
 			{
 				text = string.Concat(new string[]
@@ -896,11 +896,11 @@ namespace InterMsg
 				{
 					if (max == -1)
 					{
-						text = this.makespan("i_name", "[强化+" + num.ToString() + "] " + text3 + ":") + param[num] + "&";
+						text += this.makespan("i_name", "[强化+" + num.ToString() + "] " + text3 + ":") + param[num] + "&";
 					}
 					else if (min == 0)
 					{
-						text = string.Concat(new object[]
+						text += string.Concat(new object[]
 						{
 							this.makespan("i_name", "[强化+" + num.ToString() + "] " + text3 + ":"),
 							min,
@@ -910,7 +910,7 @@ namespace InterMsg
 					}
 					else
 					{
-						text = string.Concat(new object[]
+						text += string.Concat(new object[]
 						{
 							this.makespan("i_name", "[强化+" + num.ToString() + "] " + text3 + ":"),
 							param[num],
@@ -921,11 +921,11 @@ namespace InterMsg
 				}
 				else if (max == -1)
 				{
-					text = this.makespan("i_title_plus_fail", "[强化+" + num.ToString() + "] " + text3 + ":") + param[num] + "&";
+					text += this.makespan("i_title_plus_fail", "[强化+" + num.ToString() + "] " + text3 + ":") + param[num] + "&";
 				}
 				else if (min == 0)
 				{
-					text = this.makespan("i_title_plus_fail", string.Concat(new object[]
+					text += this.makespan("i_title_plus_fail", string.Concat(new object[]
 					{
 						"[强化+",
 						num.ToString(),
@@ -939,7 +939,7 @@ namespace InterMsg
 				}
 				else
 				{
-					text = this.makespan("i_title_plus_fail", string.Concat(new object[]
+					text += this.makespan("i_title_plus_fail", string.Concat(new object[]
 					{
 						"[强化+",
 						num.ToString(),
@@ -1170,7 +1170,7 @@ namespace InterMsg
 						text4
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipMDodge, ipd.AntiMagic / this.mMaxMagicAnti * 100, num, "%");
+				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipMDodge, ipd.AntiMagic * 100 / this.mMaxMagicAnti, num, "%");
 				if (text5.Length > 0)
 				{
 					text = string.Concat(new string[]

@@ -453,7 +453,7 @@ namespace InterMsg {
 						}
 						tip += str_attrbute;
 					}
-					str_attrbute = tip_make_equip_base_adv(PromptString.cColorValueBaseNew, PromptString.cItemTipMDodge, item_define.mAntiMagic / mMaxMagicAnti * 100, 0, "%", 0, 0);
+					str_attrbute = tip_make_equip_base_adv(PromptString.cColorValueBaseNew, PromptString.cItemTipMDodge, item_define.mAntiMagic * 100 / mMaxMagicAnti, 0, "%", 0, 0);
 					if (str_attrbute.Length > 0) {
 						if (tip.Length > 0) {
 							tip += "<br>";
