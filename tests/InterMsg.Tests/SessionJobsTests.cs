@@ -27,12 +27,12 @@ namespace InterMsg.Tests
         }
 
         [Fact]
-        public void FrameWithCorruptHeaderIsDroppedAndTheNextOneParses()
+        public void FrameWithCorruptHeaderIsDroppedTheNextOneParsesAndAClosedConnectionDisconnects()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             List<object> counts = new List<object>();
-            Action<string, object> record = (name, arg) => { if (name == "AUTHENTICATED") lock (counts) counts.Add(arg); };
+            Action<string, object> record = (name, arg) => { if (name == "AUTHENTICATED" || name == "NOTIFY_DISCONNECT") lock (counts) counts.Add(arg); };
             InterClientEvent.OnEvent += record;
             InterClient client = new InterClient();
             try
@@ -49,6 +49,8 @@ namespace InterMsg.Tests
                     for (int i = 0; i < 50 && counts.Count == 0; i++) Thread.Sleep(100);
                     Assert.Equal(new object[] { 9 }, counts);
                 }
+                for (int i = 0; i < 50 && counts.Count == 1; i++) Thread.Sleep(100);
+                Assert.Equal(new object[] { 9, "processRecv" }, counts);
             }
             finally
             {

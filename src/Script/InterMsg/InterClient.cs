@@ -19,6 +19,7 @@ namespace InterMsg
                     if (mSock != null && mSock.Poll(1000 * 20, SelectMode.SelectRead))
                     {
                         mSock.Receive(tmpdata);
+                        if (mSock.Available == 0) throw new SocketException((int)SocketError.ConnectionReset);
                         while (mSock != null && (mSock.Available > HEAD_Length || mMsgLengthReaded))
                         {
                             if (!mMsgLengthReaded)
