@@ -24,6 +24,22 @@ namespace InterMsg.Tests
             return ((Dictionary<object, object>)dict)[key];
         }
 
+        // 16135 player change: id, old cloth, cloth, time (x100 ms), weapon, wing, effect, equip effect, 5 ints.
+        // Both ghosts are new, so only the timer's restore of 900 fires PLAYER_CHANGE.
+        [Fact]
+        public void TimedLookChangeIsUndoneOnItsOwnGhost()
+        {
+            string script = "15120 16135 u:900 i:11 i:12 i:1 i:21 i:0 i:31 i:41 i:0 i:0 i:0 i:0 i:0\n"
+                + "15120 16135 u:901 i:0 i:50 i:0 i:0 i:0 i:0 i:0 i:0 i:0 i:0 i:0 i:0\n";
+            using (Session s = new Session(script))
+            {
+                s.Client.Ping(null, null);
+                Assert.Equal(900u, s.Event("PLAYER_CHANGE"));
+                Assert.Equal(Session.Hex(1), s.Request(16302));
+                Assert.Equal((11, 50), (s.Client.mMap.mGhosts["900"].mCloth, s.Client.mMap.mGhosts["901"].mCloth));
+            }
+        }
+
         [Fact]
         public void MapEnterMeetByeLeaveKeepOnlyCurrentMapParts()
         {

@@ -746,7 +746,6 @@ namespace InterMsg
         public void netNotifyPlayerChange( ByteArray msg )
         {
             uint mGhost = mMsg.readUnsignedInt();
-            mBeautySrcId = mGhost;
             int oldCloth = mMsg.readInt();
             int mCloth = mMsg.readInt();
             int mTime = mMsg.readInt();
@@ -763,6 +762,7 @@ namespace InterMsg
             {
                 mBeautyTimer.Interval = mTime * 100;
                 mBeautyFlag = 1;
+                mBeautySrcId = mGhost;
                 mOldCloth = oldCloth;
                 InterClient.mWeapon = mWeapon;
                 InterClient.mTexiao = mTexiao;
