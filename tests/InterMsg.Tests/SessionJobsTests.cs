@@ -149,6 +149,7 @@ namespace InterMsg.Tests
             {
                 s.Client.DestroyTheEnd();
                 s.WaitLine("client gone");
+                Assert.Null(s.Client.mMainCharacter);
             }
         }
     }

@@ -185,8 +185,8 @@ namespace InterMsg {
             set { lock(_mCharList) { _mCharList = value;}}
         }
         public InterCharacter mMainCharacter {
-            get { lock(_mMainCharacter) { return _mMainCharacter;} }
-            set { lock(_mMainCharacter) { _mMainCharacter = value;}}
+            get { lock(_mMainCharacterLock) { return _mMainCharacter;} }
+            set { lock(_mMainCharacterLock) { _mMainCharacter = value;}}
         }
         public List<int> mStrongData {
             get { lock(_mStrongData) { return _mStrongData;} }

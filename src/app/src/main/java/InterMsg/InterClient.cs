@@ -53,6 +53,7 @@ namespace InterMsg {
 		
 		private List<InterChar> _mCharList = new List<InterChar>();
 		private InterCharacter _mMainCharacter = new InterCharacter();
+		private object _mMainCharacterLock = new object();
 		public List<int> _mStrongData = new List<int>(); 
 		
 		private Dictionary<object, InterMountDef> _mMountDesp = new Dictionary<object, InterMountDef>();
