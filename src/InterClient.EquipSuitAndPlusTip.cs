@@ -12,8 +12,8 @@ namespace InterMsg
 			{
 				return text;
 			}
-			Dictionary<string, object> dictionary = (Dictionary<string, object>)this.mSuitSetDesp[itemDef.SubType - 100000];
-			int num = -1;
+			Dictionary<string, object> suitDesp = (Dictionary<string, object>)this.mSuitSetDesp[itemDef.SubType - 100000];
+			int gender = -1;
 			int item_count = 0;
 			int[] itemPosition = new int[]
 			{
@@ -34,11 +34,11 @@ namespace InterMsg
 			};
 			if (targetId == this.mMainCharacter.mID || targetId == -1)
 			{
-				num = this.mMainCharacter.mGhostGender;
+				gender = this.mMainCharacter.mGhostGender;
 				for (int i = 0; i < itemPosition.Length; i++)
 				{
-					int key = itemPosition[i];
-					if (this.mMainCharacter.mItems.ContainsKey(key) && this.mItemDesp2[((InterItem)this.mMainCharacter.mItems[key]).mTypeID].SubType == itemDef.SubType)
+					int position = itemPosition[i];
+					if (this.mMainCharacter.mItems.ContainsKey(position) && this.mItemDesp2[((InterItem)this.mMainCharacter.mItems[position]).mTypeID].SubType == itemDef.SubType)
 					{
 						item_count++;
 					}
@@ -50,11 +50,11 @@ namespace InterMsg
 				{
 					return text;
 				}
-				num = this.mMap.mMiniGhosts[(uint)targetId].mGhostGender;
+				gender = this.mMap.mMiniGhosts[(uint)targetId].mGhostGender;
 				for (int j = 0; j < itemPosition.Length; j++)
 				{
-					int key2 = itemPosition[j];
-					if (((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems.ContainsKey(key2) && this.mItemDesp2[((InterItem)((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems[key2]).mTypeID].SubType == itemDef.SubType)
+					int position = itemPosition[j];
+					if (((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems.ContainsKey(position) && this.mItemDesp2[((InterItem)((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems[position]).mTypeID].SubType == itemDef.SubType)
 					{
 						item_count++;
 					}
@@ -64,127 +64,127 @@ namespace InterMsg
 			{
 				text,
 				"[",
-				dictionary["name"],
+				suitDesp["name"],
 				" ",
 				item_count,
 				"/",
-				dictionary["iAllSetNum"],
+				suitDesp["iAllSetNum"],
 				"]<br>"
 			});
-			int equipSize = (int)dictionary["equipSize"];
-			List<int> list = (List<int>)dictionary["equipIDList"];
-			foreach (int typeID in list)
+			int equipSize = (int)suitDesp["equipSize"];
+			List<int> equipIDList = (List<int>)suitDesp["equipIDList"];
+			foreach (int typeID in equipIDList)
 			{
-				text += this.build_suit_equip_item(targetId, typeID, num);
+				text += this.build_suit_equip_item(targetId, typeID, gender);
 			}
-			int iSize = (int)dictionary["iSize"];
+			int iSize = (int)suitDesp["iSize"];
 			for (int k = 0; k < iSize; k++)
 			{
-				Dictionary<string, object> dictionary2 = ((List<Dictionary<string, object>>)dictionary["paramlist"])[k];
-				List<int> list2 = (List<int>)dictionary2["iValue"];
-				string[] array = ((string)dictionary2["strAttribs"]).Split(new char[]
+				Dictionary<string, object> suitParam = ((List<Dictionary<string, object>>)suitDesp["paramlist"])[k];
+				List<int> attribValues = (List<int>)suitParam["iValue"];
+				string[] attribKeys = ((string)suitParam["strAttribs"]).Split(new char[]
 				{
 					':'
 				}, StringSplitOptions.RemoveEmptyEntries);
-				string value = ((int)dictionary2["suitNum"] > item_count) ? "i_gray" : "i_need_fail";
-				int num2 = (int)dictionary2["size"];
-				for (int l = 0; l < num2; l++)
+				string spanClass = ((int)suitParam["suitNum"] > item_count) ? "i_gray" : "i_need_fail";
+				int attribCount = (int)suitParam["size"];
+				for (int l = 0; l < attribCount; l++)
 				{
-					string value2 = "";
-					bool flag = false;
-					switch (array[l])
+					string attribName = "";
+					bool isPercent = false;
+					switch (attribKeys[l])
 					{
 					case "dc":
-						value2 = PromptString.cItemTipDC;
+						attribName = PromptString.cItemTipDC;
 						break;
 					case "mdc":
-						value2 = PromptString.cItemTipMaxDC;
+						attribName = PromptString.cItemTipMaxDC;
 						break;
 					case "mc":
-						value2 = PromptString.cItemTipMC;
+						attribName = PromptString.cItemTipMC;
 						break;
 					case "mmc":
-						value2 = PromptString.cItemTipMaxMC;
+						attribName = PromptString.cItemTipMaxMC;
 						break;
 					case "sc":
-						value2 = PromptString.cItemTipSC;
+						attribName = PromptString.cItemTipSC;
 						break;
 					case "msc":
-						value2 = PromptString.cItemTipMaxSC;
+						attribName = PromptString.cItemTipMaxSC;
 						break;
 					case "hp":
-						value2 = PromptString.cItemTipMaxHp;
+						attribName = PromptString.cItemTipMaxHp;
 						break;
 					case "mp":
-						value2 = PromptString.cItemTipMaxMp;
+						attribName = PromptString.cItemTipMaxMp;
 						break;
 					case "ac":
-						value2 = PromptString.cItemTipAC;
+						attribName = PromptString.cItemTipAC;
 						break;
 					case "acm":
-						value2 = PromptString.cItemTipMaxAC;
+						attribName = PromptString.cItemTipMaxAC;
 						break;
 					case "mac":
-						value2 = PromptString.cItemTipMAC;
+						attribName = PromptString.cItemTipMAC;
 						break;
 					case "macm":
-						value2 = PromptString.cItemTipMaxMAC;
+						attribName = PromptString.cItemTipMaxMAC;
 						break;
 					case "luck":
-						value2 = PromptString.cItemTipLuck;
+						attribName = PromptString.cItemTipLuck;
 						break;
 					case "cr":
-						value2 = PromptString.cItemCriteRate;
+						attribName = PromptString.cItemCriteRate;
 						break;
 					case "acc":
-						value2 = PromptString.cItemTipAcc;
+						attribName = PromptString.cItemTipAcc;
 						break;
 					case "dod":
-						value2 = PromptString.cItemTipDodge;
+						attribName = PromptString.cItemTipDodge;
 						break;
 					case "xxb":
-						value2 = PromptString.cItemTipVampireTrigger;
-						flag = true;
+						attribName = PromptString.cItemTipVampireTrigger;
+						isPercent = true;
 						break;
 					case "xxs":
-						value2 = PromptString.cItemTipVampire;
-						flag = true;
+						attribName = PromptString.cItemTipVampire;
+						isPercent = true;
 						break;
 					case "MDC_pres":
-						value2 = "最大物攻";
-						flag = true;
+						attribName = "最大物攻";
+						isPercent = true;
 						break;
 					case "MMC_pres":
-						value2 = "最大魔攻";
-						flag = true;
+						attribName = "最大魔攻";
+						isPercent = true;
 						break;
 					case "MSC_pres":
-						value2 = "最大道攻";
-						flag = true;
+						attribName = "最大道攻";
+						isPercent = true;
 						break;
 					}
-					string arg3 = ((int)dictionary2["suitNum"] > item_count) ? "未激活)" : "已激活)";
-					if (flag)
+					string activeState = ((int)suitParam["suitNum"] > item_count) ? "未激活)" : "已激活)";
+					if (isPercent)
 					{
-						text += this.makespan(value, string.Concat(new object[]
+						text += this.makespan(spanClass, string.Concat(new object[]
 						{
 							"(套装属性:",
-							value2,
+							attribName,
 							"+",
-							list2[l] / 100,
+							attribValues[l] / 100,
 							"%",
-							arg3
+							activeState
 						}));
 					}
 					else
 					{
-						text += this.makespan(value, string.Concat(new object[]
+						text += this.makespan(spanClass, string.Concat(new object[]
 						{
 							"(套装属性:",
-							value2,
+							attribName,
 							"+",
-							list2[l],
-							arg3
+							attribValues[l],
+							activeState
 						}));
 					}
 					text += "<br>";
@@ -203,15 +203,15 @@ namespace InterMsg
 			if (this.CheckNeedToBuildSuitEquip(equipTypeID, sex))
 			{
 				InterItemDef interItemDef = this.mItemDesp2[equipTypeID];
-				string value = this.HasDressEquip(targetId, interItemDef) ? "i_need_fail" : "i_gray";
-				text = this.makespan(value, interItemDef.mName) + "<br>";
+				string spanClass = this.HasDressEquip(targetId, interItemDef) ? "i_need_fail" : "i_gray";
+				text = this.makespan(spanClass, interItemDef.mName) + "<br>";
 			}
 			return text;
 		}
 
 		private bool HasDressEquip(int targetId, InterItemDef itemDef)
 		{
-			int[] array = new int[]
+			int[] itemPosition = new int[]
 			{
 				-4,
 				-6,
@@ -230,13 +230,13 @@ namespace InterMsg
 			};
 			if (targetId == this.mMainCharacter.mID || targetId == -1)
 			{
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < itemPosition.Length; i++)
 				{
-					int key = array[i];
-					if (this.mMainCharacter.mItems.ContainsKey(key))
+					int position = itemPosition[i];
+					if (this.mMainCharacter.mItems.ContainsKey(position))
 					{
-						int mTypeID = ((InterItem)this.mMainCharacter.mItems[key]).mTypeID;
-						if (mTypeID == itemDef.mTypeID)
+						int typeID = ((InterItem)this.mMainCharacter.mItems[position]).mTypeID;
+						if (typeID == itemDef.mTypeID)
 						{
 							return true;
 						}
@@ -249,13 +249,13 @@ namespace InterMsg
 				{
 					return false;
 				}
-				for (int j = 0; j < array.Length; j++)
+				for (int j = 0; j < itemPosition.Length; j++)
 				{
-					int key2 = array[j];
-					if (((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems.ContainsKey(key2))
+					int position = itemPosition[j];
+					if (((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems.ContainsKey(position))
 					{
-						int mTypeID2 = ((InterItem)((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems[key2]).mTypeID;
-						if (mTypeID2 == itemDef.mTypeID)
+						int typeID = ((InterItem)((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems[position]).mTypeID;
+						if (typeID == itemDef.mTypeID)
 						{
 							return true;
 						}
@@ -413,212 +413,212 @@ namespace InterMsg
 		private string tip_make_equip_plus_one(InterItem item, InterItemDef item_define, InterItemPlusDef ipd)
 		{
 			string text = "";
-			int num = 0;
-			string text2 = "";
-			string text3 = "";
+			int need_ok = 0;
+			string need_title = "";
+			string title_span = "";
 			switch (ipd.mNeedType)
 			{
 			case 201:
 				if ((item.mItemFlags & 8) != 0)
 				{
-					num = 1;
-					text2 = "( 鉴定 ) ";
-					text3 += this.makespan("i_title_plus_succ", text2);
+					need_ok = 1;
+					need_title = "( 鉴定 ) ";
+					title_span += this.makespan("i_title_plus_succ", need_title);
 				}
 				else
 				{
-					text2 = "(未鉴定) ";
-					text3 += this.makespan("i_title_plus_fail", text2);
+					need_title = "(未鉴定) ";
+					title_span += this.makespan("i_title_plus_fail", need_title);
 				}
 				break;
 			case 202:
-				text2 = "(极品+" + ipd.mNeedParam1 + ") ";
+				need_title = "(极品+" + ipd.mNeedParam1 + ") ";
 				if (item.mAddAC + item.mAddMAC + item.mAddDC + item.mAddMC + item.mAddSC >= ipd.mNeedParam1)
 				{
-					num = 1;
-					text3 += this.makespan("i_title_plus_succ", text2);
+					need_ok = 1;
+					title_span += this.makespan("i_title_plus_succ", need_title);
 				}
 				else
 				{
-					text3 += this.makespan("i_title_plus_fail", text2);
+					title_span += this.makespan("i_title_plus_fail", need_title);
 				}
 				break;
 			case 203:
-				text2 = "(等级 " + ipd.mNeedParam1 + ") ";
+				need_title = "(等级 " + ipd.mNeedParam1 + ") ";
 				if (this.mMainCharacter.mLevel >= ipd.mNeedParam1)
 				{
-					num = 1;
-					text3 += this.makespan("i_title_plus_succ", text2);
+					need_ok = 1;
+					title_span += this.makespan("i_title_plus_succ", need_title);
 				}
 				else
 				{
-					text3 += this.makespan("i_title_plus_fail", text2);
+					title_span += this.makespan("i_title_plus_fail", need_title);
 				}
 				break;
 			}
-			string text4 = this.tip_make_equip_plus_attr2(PromptString.cItemTipAC, ipd.mAC, ipd.mACMax, num, "");
-			if (text4.Length > 0)
+			string attr_tip = this.tip_make_equip_plus_attr2(PromptString.cItemTipAC, ipd.mAC, ipd.mACMax, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr2(PromptString.cItemTipMAC, ipd.mMAC, ipd.mMACMax, num, "");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr2(PromptString.cItemTipMAC, ipd.mMAC, ipd.mMACMax, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr2(PromptString.cItemTipDC, ipd.mDC, ipd.mDCMax, num, "");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr2(PromptString.cItemTipDC, ipd.mDC, ipd.mDCMax, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr2(PromptString.cItemTipMC, ipd.mMC, ipd.mMCMax, num, "");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr2(PromptString.cItemTipMC, ipd.mMC, ipd.mMCMax, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr2(PromptString.cItemTipSC, ipd.mSC, ipd.mSCMax, num, "");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr2(PromptString.cItemTipSC, ipd.mSC, ipd.mSCMax, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipLuck, ipd.mLuck, num, "");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipLuck, ipd.mLuck, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipUnluck, ipd.mCurse, num, "");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipUnluck, ipd.mCurse, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipAcc, ipd.Accuracy, num, "");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipAcc, ipd.Accuracy, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipDodge, ipd.Dodge, num, "");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipDodge, ipd.Dodge, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipMDodge, ipd.AntiMagic * 100 / this.mMaxMagicAnti, num, "%");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipMDodge, ipd.AntiMagic * 100 / this.mMaxMagicAnti, need_ok, "%");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipPosionDodge, ipd.AntiPosion * 10, num, "%");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipPosionDodge, ipd.AntiPosion * 10, need_ok, "%");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxHp, ipd.MaxHP, num, "");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxHp, ipd.MaxHP, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxMp, ipd.MaxMP, num, "");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxMp, ipd.MaxMP, need_ok, "");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxHp, ipd.MaxHPPres, num, "%");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxHp, ipd.MaxHPPres, need_ok, "%");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
-			text4 = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxMp, ipd.MaxMPPres, num, "%");
-			if (text4.Length > 0)
+			attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxMp, ipd.MaxMPPres, need_ok, "%");
+			if (attr_tip.Length > 0)
 			{
 				text = string.Concat(new string[]
 				{
 					text,
 					"<br>",
-					text3,
-					text4
+					title_span,
+					attr_tip
 				});
 			}
 			return text;
@@ -650,15 +650,15 @@ namespace InterMsg
 
 		private int get_equip_plus_attr(InterItem item, InterItemDef item_define, string att)
 		{
-			int num = 0;
+			int total = 0;
 			foreach (InterItemPlusDef interItemPlusDef in item_define.mPlusA)
 			{
 				if (this.is_equip_plus_attr_open(item, item_define, interItemPlusDef))
 				{
-					num += interItemPlusDef.GetAttr(att);
+					total += interItemPlusDef.GetAttr(att);
 				}
 			}
-			return num;
+			return total;
 		}
 
 		private string tip_make_equip_plus_all_AF(InterItem item, InterItemDef item_define, int Strengthenlevel, int target)
@@ -667,89 +667,89 @@ namespace InterMsg
 			{
 				return "";
 			}
-			int num = 0;
-			int num2 = 0;
-			int num3 = 100;
+			int window_pos = 0;
+			int job_base = 0;
+			int job = 100;
 			if (target == 0)
 			{
-				num3 = this.mMainCharacter.mJob;
+				job = this.mMainCharacter.mJob;
 			}
 			else
 			{
-				num3 = target;
+				job = target;
 			}
-			switch (num3)
+			switch (job)
 			{
 			case 100:
-				num2 = 100;
+				job_base = 100;
 				break;
 			case 101:
-				num2 = 200;
+				job_base = 200;
 				break;
 			case 102:
-				num2 = 300;
+				job_base = 300;
 				break;
 			}
 			if (-4 == item.mPosition)
 			{
-				num = num2;
+				window_pos = job_base;
 			}
 			else if (-14 == item.mPosition)
 			{
-				num = num2 + 1;
+				window_pos = job_base + 1;
 			}
 			else if (-6 == item.mPosition)
 			{
-				num = num2 + 2;
+				window_pos = job_base + 2;
 			}
 			else if (-10 == item.mPosition)
 			{
-				num = num2 + 3;
+				window_pos = job_base + 3;
 			}
 			else if (-11 == item.mPosition)
 			{
-				num = num2 + 4;
+				window_pos = job_base + 4;
 			}
 			else if (-12 == item.mPosition)
 			{
-				num = num2 + 5;
+				window_pos = job_base + 5;
 			}
 			else if (-13 == item.mPosition)
 			{
-				num = num2 + 6;
+				window_pos = job_base + 6;
 			}
 			else if (-16 == item.mPosition)
 			{
-				num = num2 + 7;
+				window_pos = job_base + 7;
 			}
 			else if (-18 == item.mPosition)
 			{
-				num = num2 + 8;
+				window_pos = job_base + 8;
 			}
 			else if (-20 == item.mPosition)
 			{
-				num = num2 + 9;
+				window_pos = job_base + 9;
 			}
 			else if (-22 == item.mPosition)
 			{
-				num = num2 + 10;
+				window_pos = job_base + 10;
 			}
 			else if (-8 == item.mPosition)
 			{
-				num = num2 + 12;
+				window_pos = job_base + 12;
 			}
-			Dictionary<object, object> dictionary = new Dictionary<object, object>();
-			Dictionary<int, int> dictionary2;
+			Dictionary<object, object> equip_window = new Dictionary<object, object>();
+			Dictionary<int, int> strengthen_adds;
 			if (target == 0)
 			{
-				if (!this.mEquipWindow.ContainsKey(num))
+				if (!this.mEquipWindow.ContainsKey(window_pos))
 				{
 					return "";
 				}
 				object mEquipWindow = this.mEquipWindow;
 				lock (mEquipWindow)
 				{
-					dictionary[num] = this.mEquipWindow[num];
+					equip_window[window_pos] = this.mEquipWindow[window_pos];
 				}
 			}
 			else
@@ -758,29 +758,29 @@ namespace InterMsg
 				{
 					return "";
 				}
-				if (!this.mTargetEquipWindow.ContainsKey(num))
+				if (!this.mTargetEquipWindow.ContainsKey(window_pos))
 				{
 					return "";
 				}
-				dictionary[num] = this.mTargetEquipWindow[num];
+				equip_window[window_pos] = this.mTargetEquipWindow[window_pos];
 			}
-			switch (num3)
+			switch (job)
 			{
 			case 100:
-				dictionary2 = this.SoldiersStrengthen[num];
+				strengthen_adds = this.SoldiersStrengthen[window_pos];
 				break;
 			case 101:
-				dictionary2 = this.MasterStrengthen[num];
+				strengthen_adds = this.MasterStrengthen[window_pos];
 				break;
 			case 102:
-				dictionary2 = this.PriestsStrengthen[num];
+				strengthen_adds = this.PriestsStrengthen[window_pos];
 				break;
 			default:
 				return "";
 			}
 			string text = "";
 			string text2 = "";
-			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipAC, ((InterEquipWindow)dictionary[num]).mAddAC, ((InterEquipWindow)dictionary[num]).mAddACMax, Strengthenlevel, dictionary2);
+			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipAC, ((InterEquipWindow)equip_window[window_pos]).mAddAC, ((InterEquipWindow)equip_window[window_pos]).mAddACMax, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
 				if (text2.Length > 0)
@@ -789,7 +789,7 @@ namespace InterMsg
 				}
 				text2 += text;
 			}
-			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMAC, ((InterEquipWindow)dictionary[num]).mAddMAC, ((InterEquipWindow)dictionary[num]).mAddMACMax, Strengthenlevel, dictionary2);
+			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMAC, ((InterEquipWindow)equip_window[window_pos]).mAddMAC, ((InterEquipWindow)equip_window[window_pos]).mAddMACMax, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
 				if (text2.Length > 0)
@@ -798,7 +798,7 @@ namespace InterMsg
 				}
 				text2 += text;
 			}
-			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipDC, ((InterEquipWindow)dictionary[num]).mAddDC, ((InterEquipWindow)dictionary[num]).mAddDCMax, Strengthenlevel, dictionary2);
+			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipDC, ((InterEquipWindow)equip_window[window_pos]).mAddDC, ((InterEquipWindow)equip_window[window_pos]).mAddDCMax, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
 				if (text2.Length > 0)
@@ -807,7 +807,7 @@ namespace InterMsg
 				}
 				text2 += text;
 			}
-			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMC, ((InterEquipWindow)dictionary[num]).mAddMC, ((InterEquipWindow)dictionary[num]).mAddMCMax, Strengthenlevel, dictionary2);
+			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMC, ((InterEquipWindow)equip_window[window_pos]).mAddMC, ((InterEquipWindow)equip_window[window_pos]).mAddMCMax, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
 				if (text2.Length > 0)
@@ -816,7 +816,7 @@ namespace InterMsg
 				}
 				text2 += text;
 			}
-			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipSC, ((InterEquipWindow)dictionary[num]).mAddSC, ((InterEquipWindow)dictionary[num]).mAddSCMax, Strengthenlevel, dictionary2);
+			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipSC, ((InterEquipWindow)equip_window[window_pos]).mAddSC, ((InterEquipWindow)equip_window[window_pos]).mAddSCMax, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
 				if (text2.Length > 0)
@@ -825,7 +825,7 @@ namespace InterMsg
 				}
 				text2 += text;
 			}
-			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMaxHp, ((InterEquipWindow)dictionary[num]).mAddHp, -1, Strengthenlevel, dictionary2);
+			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMaxHp, ((InterEquipWindow)equip_window[window_pos]).mAddHp, -1, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
 				if (text2.Length > 0)
@@ -834,7 +834,7 @@ namespace InterMsg
 				}
 				text2 += text;
 			}
-			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMaxMp, ((InterEquipWindow)dictionary[num]).mAddMp, -1, Strengthenlevel, dictionary2);
+			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMaxMp, ((InterEquipWindow)equip_window[window_pos]).mAddMp, -1, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
 				if (text2.Length > 0)
@@ -849,71 +849,71 @@ namespace InterMsg
 		private string tip_make_equip_plus_LevelTip(string domain, int min, int max, int Strengthenlevel, Dictionary<int, int> param)
 		{
 			string text = "";
-			string text2 = "";
+			string range_span = "";
 			if (min > 0 || max > 0)
 			{
-				text2 += this.makespan("i_value_base", min + "-");
-				text2 += this.makespan("i_value_base", max.ToString());
+				range_span += this.makespan("i_value_base", min + "-");
+				range_span += this.makespan("i_value_base", max.ToString());
 			}
-			if (text2.Length == 0)
+			if (range_span.Length == 0)
 			{
-				return text2;
+				return range_span;
 			}
-			string text3;
+			string label;
 			if (!(domain == "生命上限"))
 			{
 				if (!(domain == "魔法上限"))
 				{
 					if (min == 0)
 					{
-						text3 = "最大" + domain + "：";
+						label = "最大" + domain + "：";
 					}
 					else
 					{
-						text3 = "最小" + domain + "：";
+						label = "最小" + domain + "：";
 					}
 				}
 				else if (min == 0)
 				{
-					text3 = "最大物理防御：";
+					label = "最大物理防御：";
 				}
 				else
 				{
-					text3 = "最小物理防御：";
+					label = "最小物理防御：";
 				}
 			}
 			else if (min == 0)
 			{
-				text3 = "最大物理防御：";
+				label = "最大物理防御：";
 			}
 			else
 			{
-				text3 = "最小物理防御：";
+				label = "最小物理防御：";
 			}
-			foreach (int num in param.Keys)
+			foreach (int level in param.Keys)
 			{
-				if (Strengthenlevel >= num)
+				if (Strengthenlevel >= level)
 				{
 					if (max == -1)
 					{
-						text += this.makespan("i_name", "[强化+" + num.ToString() + "] " + text3 + ":") + param[num] + "&";
+						text += this.makespan("i_name", "[强化+" + level.ToString() + "] " + label + ":") + param[level] + "&";
 					}
 					else if (min == 0)
 					{
 						text += string.Concat(new object[]
 						{
-							this.makespan("i_name", "[强化+" + num.ToString() + "] " + text3 + ":"),
+							this.makespan("i_name", "[强化+" + level.ToString() + "] " + label + ":"),
 							min,
 							"+",
-							param[num]
+							param[level]
 						});
 					}
 					else
 					{
 						text += string.Concat(new object[]
 						{
-							this.makespan("i_name", "[强化+" + num.ToString() + "] " + text3 + ":"),
-							param[num],
+							this.makespan("i_name", "[强化+" + level.ToString() + "] " + label + ":"),
+							param[level],
 							"+",
 							max
 						});
@@ -921,20 +921,20 @@ namespace InterMsg
 				}
 				else if (max == -1)
 				{
-					text += this.makespan("i_title_plus_fail", "[强化+" + num.ToString() + "] " + text3 + ":") + param[num] + "&";
+					text += this.makespan("i_title_plus_fail", "[强化+" + level.ToString() + "] " + label + ":") + param[level] + "&";
 				}
 				else if (min == 0)
 				{
 					text += this.makespan("i_title_plus_fail", string.Concat(new object[]
 					{
 						"[强化+",
-						num.ToString(),
+						level.ToString(),
 						"] ",
-						text3,
+						label,
 						":",
 						min,
 						"+",
-						param[num]
+						param[level]
 					}));
 				}
 				else
@@ -942,11 +942,11 @@ namespace InterMsg
 					text += this.makespan("i_title_plus_fail", string.Concat(new object[]
 					{
 						"[强化+",
-						num.ToString(),
+						level.ToString(),
 						"] ",
-						text3,
+						label,
 						":",
-						param[num],
+						param[level],
 						"+",
 						min
 					}));
@@ -961,18 +961,18 @@ namespace InterMsg
 			item_define.mPlusA.Sort();
 			foreach (InterItemPlusDef interItemPlusDef in item_define.mPlusA)
 			{
-				string text2;
+				string plus_tip;
 				if (200 == interItemPlusDef.mNeedType)
 				{
-					text2 = this.tip_make_upgrade_activate(item, item_define, interItemPlusDef);
+					plus_tip = this.tip_make_upgrade_activate(item, item_define, interItemPlusDef);
 				}
 				else
 				{
-					text2 = this.tip_make_equip_plus_one(item, item_define, interItemPlusDef);
+					plus_tip = this.tip_make_equip_plus_one(item, item_define, interItemPlusDef);
 				}
-				if (text2.Length > 0)
+				if (plus_tip.Length > 0)
 				{
-					text += text2;
+					text += plus_tip;
 				}
 			}
 			return text;
@@ -981,265 +981,265 @@ namespace InterMsg
 		private string tip_make_upgrade_activate(InterItem item, InterItemDef item_define, InterItemPlusDef ipd)
 		{
 			string text = "";
-			int num = 0;
-			string text2 = "";
-			string text3 = "";
-			bool flag = false;
-			string text4 = "";
-			text4 = "(暴击+" + ipd.mCriteRate + ")";
-			text2 = "强化+" + ipd.mNeedParam1 + ":";
+			int need_ok = 0;
+			string need_title = "";
+			string title_span = "";
+			bool shown = false;
+			string crit_tip = "";
+			crit_tip = "(暴击+" + ipd.mCriteRate + ")";
+			need_title = "强化+" + ipd.mNeedParam1 + ":";
 			if (item.mLevel >= 0 && item.mLevel < 6)
 			{
 				if (6 <= ipd.mNeedParam1)
 				{
-					text3 += this.makespan("i_title_plus_fail", text2);
-					text4 = this.makespan("i_title_plus_fail", text4);
-					flag = true;
+					title_span += this.makespan("i_title_plus_fail", need_title);
+					crit_tip = this.makespan("i_title_plus_fail", crit_tip);
+					shown = true;
 				}
 			}
 			else if (item.mLevel >= 6 && item.mLevel < 8)
 			{
 				if (6 == ipd.mNeedParam1)
 				{
-					text3 += this.makespan("i_title_plus_succ", text2);
-					text4 = this.makespan("i_title_plus_succ", text4);
-					num = 1;
-					flag = true;
+					title_span += this.makespan("i_title_plus_succ", need_title);
+					crit_tip = this.makespan("i_title_plus_succ", crit_tip);
+					need_ok = 1;
+					shown = true;
 				}
 				if (item.mLevel < ipd.mNeedParam1)
 				{
-					text3 += this.makespan("i_title_plus_fail", text2);
-					text4 = this.makespan("i_title_plus_fail", text4);
-					flag = true;
+					title_span += this.makespan("i_title_plus_fail", need_title);
+					crit_tip = this.makespan("i_title_plus_fail", crit_tip);
+					shown = true;
 				}
 			}
 			else if (item.mLevel >= 8 && item.mLevel < 10)
 			{
 				if (6 == ipd.mNeedParam1)
 				{
-					text3 += this.makespan("i_title_plus_succ", text2);
-					text4 = this.makespan("i_title_plus_succ", text4);
-					num = 1;
-					flag = true;
+					title_span += this.makespan("i_title_plus_succ", need_title);
+					crit_tip = this.makespan("i_title_plus_succ", crit_tip);
+					need_ok = 1;
+					shown = true;
 				}
 				if (8 == ipd.mNeedParam1)
 				{
-					text3 += this.makespan("i_title_plus_succ", text2);
-					text4 = this.makespan("i_title_plus_succ", text4);
-					num = 1;
-					flag = true;
+					title_span += this.makespan("i_title_plus_succ", need_title);
+					crit_tip = this.makespan("i_title_plus_succ", crit_tip);
+					need_ok = 1;
+					shown = true;
 				}
 				if (item.mLevel < ipd.mNeedParam1)
 				{
-					text3 += this.makespan("i_title_plus_fail", text2);
-					text4 = this.makespan("i_title_plus_fail", text4);
-					flag = true;
+					title_span += this.makespan("i_title_plus_fail", need_title);
+					crit_tip = this.makespan("i_title_plus_fail", crit_tip);
+					shown = true;
 				}
 			}
 			else if (item.mLevel >= 10)
 			{
 				if (6 == ipd.mNeedParam1)
 				{
-					text3 += this.makespan("i_title_plus_succ", text2);
-					text4 = this.makespan("i_title_plus_succ", text4);
-					num = 1;
-					flag = true;
+					title_span += this.makespan("i_title_plus_succ", need_title);
+					crit_tip = this.makespan("i_title_plus_succ", crit_tip);
+					need_ok = 1;
+					shown = true;
 				}
 				if (8 == ipd.mNeedParam1)
 				{
-					text3 += this.makespan("i_title_plus_succ", text2);
-					text4 = this.makespan("i_title_plus_succ", text4);
-					num = 1;
-					flag = true;
+					title_span += this.makespan("i_title_plus_succ", need_title);
+					crit_tip = this.makespan("i_title_plus_succ", crit_tip);
+					need_ok = 1;
+					shown = true;
 				}
 				if (10 == ipd.mNeedParam1)
 				{
-					text3 += this.makespan("i_title_plus_succ", text2);
-					text4 = this.makespan("i_title_plus_succ", text4);
-					num = 1;
-					flag = true;
+					title_span += this.makespan("i_title_plus_succ", need_title);
+					crit_tip = this.makespan("i_title_plus_succ", crit_tip);
+					need_ok = 1;
+					shown = true;
 				}
 			}
-			if (flag)
+			if (shown)
 			{
-				string text5 = this.tip_make_equip_plus_attr2(PromptString.cItemTipActivateAC, ipd.mAC, ipd.mACMax, num, "");
-				if (text5.Length > 0)
+				string attr_tip = this.tip_make_equip_plus_attr2(PromptString.cItemTipActivateAC, ipd.mAC, ipd.mACMax, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr2(PromptString.cItemTipActivateMAC, ipd.mMAC, ipd.mMACMax, num, "");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr2(PromptString.cItemTipActivateMAC, ipd.mMAC, ipd.mMACMax, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr2(PromptString.cItemTipActivateDC, ipd.mDC, ipd.mDCMax, num, "");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr2(PromptString.cItemTipActivateDC, ipd.mDC, ipd.mDCMax, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr2(PromptString.cItemTipActivateMC, ipd.mMC, ipd.mMCMax, num, "");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr2(PromptString.cItemTipActivateMC, ipd.mMC, ipd.mMCMax, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr2(PromptString.cItemTipActivateSC, ipd.mSC, ipd.mSCMax, num, "");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr2(PromptString.cItemTipActivateSC, ipd.mSC, ipd.mSCMax, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipLuck, ipd.mLuck, num, "");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipLuck, ipd.mLuck, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipUnluck, ipd.mCurse, num, "");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipUnluck, ipd.mCurse, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipAcc, ipd.Accuracy, num, "");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipAcc, ipd.Accuracy, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipDodge, ipd.Dodge, num, "");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipDodge, ipd.Dodge, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipMDodge, ipd.AntiMagic * 100 / this.mMaxMagicAnti, num, "%");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipMDodge, ipd.AntiMagic * 100 / this.mMaxMagicAnti, need_ok, "%");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipPosionDodge, ipd.AntiPosion * 10, num, "%");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipPosionDodge, ipd.AntiPosion * 10, need_ok, "%");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxHp, ipd.MaxHP, num, "");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxHp, ipd.MaxHP, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxMp, ipd.MaxMP, num, "");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxMp, ipd.MaxMP, need_ok, "");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxHp, ipd.MaxHPPres, num, "%");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxHp, ipd.MaxHPPres, need_ok, "%");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
-				text5 = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxMp, ipd.MaxMPPres, num, "%");
-				if (text5.Length > 0)
+				attr_tip = this.tip_make_equip_plus_attr(PromptString.cItemTipMaxMp, ipd.MaxMPPres, need_ok, "%");
+				if (attr_tip.Length > 0)
 				{
 					text = string.Concat(new string[]
 					{
 						text,
 						"<br>",
-						text3,
-						text5,
-						text4
+						title_span,
+						attr_tip,
+						crit_tip
 					});
 				}
 			}
