@@ -54,7 +54,7 @@ namespace InterMsg
 				for (int j = 0; j < itemPosition.Length; j++)
 				{
 					int position = itemPosition[j];
-					if (((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems.ContainsKey(position) && this.mItemDesp2[((InterItem)((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems[position]).mTypeID].SubType == itemDef.SubType)
+					if (this.mMap.mMiniGhosts[(uint)targetId].mInfoItems.ContainsKey(position) && this.mItemDesp2[((InterItem)this.mMap.mMiniGhosts[(uint)targetId].mInfoItems[position]).mTypeID].SubType == itemDef.SubType)
 					{
 						item_count++;
 					}
@@ -252,9 +252,9 @@ namespace InterMsg
 				for (int j = 0; j < itemPosition.Length; j++)
 				{
 					int position = itemPosition[j];
-					if (((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems.ContainsKey(position))
+					if (this.mMap.mMiniGhosts[(uint)targetId].mInfoItems.ContainsKey(position))
 					{
-						int typeID = ((InterItem)((InterGhost)this.mMap.mMiniGhosts[(uint)targetId]).mInfoItems[position]).mTypeID;
+						int typeID = ((InterItem)this.mMap.mMiniGhosts[(uint)targetId].mInfoItems[position]).mTypeID;
 						if (typeID == itemDef.mTypeID)
 						{
 							return true;
