@@ -17,18 +17,18 @@ namespace InterMsg
 			int item_count = 0;
 			int[] itemPosition = new int[]
 			{
-				-4,
-				-6,
-				-8,
-				-10,
-				-11,
-				-12,
-				-13,
-				-14,
-				-18,
-				-20,
-				-22,
-				-24,
+				InterItem.ITEM_WEAPON_POSITION,
+				InterItem.ITEM_CLOTH_POSITION,
+				InterItem.ITEM_HAT_POSITION,
+				InterItem.ITEM_RING1_POSITION,
+				InterItem.ITEM_RING2_POSITION,
+				InterItem.ITEM_GLOVE1_POSITION,
+				InterItem.ITEM_GLOVE2_POSITION,
+				InterItem.ITEM_NICKLACE_POSITION,
+				InterItem.ITEM_BELT_POSITION,
+				InterItem.ITEM_BOOT_POSITION,
+				InterItem.ITEM_HUNQI_POSITION,
+				InterItem.ITEM_DIAMOND_POSITION,
 				-84,
 				-86
 			};
@@ -213,18 +213,18 @@ namespace InterMsg
 		{
 			int[] itemPosition = new int[]
 			{
-				-4,
-				-6,
-				-8,
-				-10,
-				-11,
-				-12,
-				-13,
-				-14,
-				-18,
-				-20,
-				-22,
-				-24,
+				InterItem.ITEM_WEAPON_POSITION,
+				InterItem.ITEM_CLOTH_POSITION,
+				InterItem.ITEM_HAT_POSITION,
+				InterItem.ITEM_RING1_POSITION,
+				InterItem.ITEM_RING2_POSITION,
+				InterItem.ITEM_GLOVE1_POSITION,
+				InterItem.ITEM_GLOVE2_POSITION,
+				InterItem.ITEM_NICKLACE_POSITION,
+				InterItem.ITEM_BELT_POSITION,
+				InterItem.ITEM_BOOT_POSITION,
+				InterItem.ITEM_HUNQI_POSITION,
+				InterItem.ITEM_DIAMOND_POSITION,
 				-84,
 				-86
 			};
@@ -419,7 +419,7 @@ namespace InterMsg
 			switch (ipd.mNeedType)
 			{
 			case 201:
-				if ((item.mItemFlags & 8) != 0)
+				if ((item.mItemFlags & InterItemDef.ITEM_FLAG_JIANDING) != 0)
 				{
 					need_ok = 1;
 					need_title = "( 鉴定 ) ";
@@ -690,51 +690,51 @@ namespace InterMsg
 				job_base = 300;
 				break;
 			}
-			if (-4 == item.mPosition)
+			if (InterItem.ITEM_WEAPON_POSITION == item.mPosition)
 			{
 				window_pos = job_base;
 			}
-			else if (-14 == item.mPosition)
+			else if (InterItem.ITEM_NICKLACE_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 1;
 			}
-			else if (-6 == item.mPosition)
+			else if (InterItem.ITEM_CLOTH_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 2;
 			}
-			else if (-10 == item.mPosition)
+			else if (InterItem.ITEM_RING1_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 3;
 			}
-			else if (-11 == item.mPosition)
+			else if (InterItem.ITEM_RING2_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 4;
 			}
-			else if (-12 == item.mPosition)
+			else if (InterItem.ITEM_GLOVE1_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 5;
 			}
-			else if (-13 == item.mPosition)
+			else if (InterItem.ITEM_GLOVE2_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 6;
 			}
-			else if (-16 == item.mPosition)
+			else if (InterItem.ITEM_HUIZHANG_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 7;
 			}
-			else if (-18 == item.mPosition)
+			else if (InterItem.ITEM_BELT_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 8;
 			}
-			else if (-20 == item.mPosition)
+			else if (InterItem.ITEM_BOOT_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 9;
 			}
-			else if (-22 == item.mPosition)
+			else if (InterItem.ITEM_HUNQI_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 10;
 			}
-			else if (-8 == item.mPosition)
+			else if (InterItem.ITEM_HAT_POSITION == item.mPosition)
 			{
 				window_pos = job_base + 12;
 			}
