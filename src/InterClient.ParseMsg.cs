@@ -8,21 +8,21 @@ namespace InterMsg
 	{
 		private void ParseMsg()
 		{
-			int num = this.mMsg.readShort();
+			int msgId = this.mMsg.readShort();
 			Dictionary<object, object> dictionary;
 			int id;
 			InterGhost interGhost = null;
-			int num2;
+			int exp;
 			InterGuild interGuild = null;
 			int num3;
 			ByteArray bmsg;
 			DateTime now;
 			int num4;
 			InterChar interChar;
-			string text;
+			string resName;
 			Dictionary<string, InterGhost> mGhosts;
 			int time;
-			uint id2;
+			uint srcId;
 			int moveStep3;
 			int moveStep;
 			string namePre;
@@ -30,12 +30,12 @@ namespace InterMsg
 			int value;
 			int huntlifeid;
 			int state;
-			int num5;
+			int walkType;
 			int num6;
 			int perm;
 			InterSkill interSkill;
 			Dictionary<object, object> mSkills;
-			switch (num)
+			switch (msgId)
 			{
 			case 12289:
 			{
@@ -80,7 +80,7 @@ namespace InterMsg
 			case 12321:
 			{
 				int result = this.mMsg.readInt();
-				text = this.readString(this.mMsg);
+				resName = this.readString(this.mMsg);
 				InterClientEvent.Call_CREATE_CHARACTER(new Dictionary<string, object>
 				{
 					{
@@ -89,7 +89,7 @@ namespace InterMsg
 					},
 					{
 						"resname",
-						text
+						resName
 					}
 				});
 				break;
@@ -210,8 +210,8 @@ namespace InterMsg
 				}
 				else
 				{
-					id2 = this.mMsg.readUnsignedInt();
-					if (id2 == 0u)
+					srcId = this.mMsg.readUnsignedInt();
+					if (srcId == 0u)
 					{
 						if (this.mMainCharacter != null)
 						{
@@ -223,10 +223,10 @@ namespace InterMsg
 						mGhosts = this.mMap.mGhosts;
 						lock (mGhosts)
 						{
-							if (this.mMap.mGhosts != null && this.mMap.mGhosts.ContainsKey(id2.ToString()))
+							if (this.mMap.mGhosts != null && this.mMap.mGhosts.ContainsKey(srcId.ToString()))
 							{
-								this.mMap.mGhosts[id2.ToString()].mRebornLevel = value - 100000;
-								InterClientEvent.Call_NOTIFY_NEW_REBORNATTRIBUTE_CHANGE(id2);
+								this.mMap.mGhosts[srcId.ToString()].mRebornLevel = value - 100000;
+								InterClientEvent.Call_NOTIFY_NEW_REBORNATTRIBUTE_CHANGE(srcId);
 							}
 						}
 					}
@@ -285,14 +285,14 @@ namespace InterMsg
 				InterClientEvent.Call_MAP_LEAVE(interGhost);
 				break;
 			case 16131:
-				id2 = this.mMsg.readUnsignedInt();
-				InterClientEvent.Call_MAP_BYE(id2);
+				srcId = this.mMsg.readUnsignedInt();
+				InterClientEvent.Call_MAP_BYE(srcId);
 				mGhosts = this.mMap.mGhosts;
 				lock (mGhosts)
 				{
-					if (this.mMap.mGhosts.ContainsKey(id2.ToString()))
+					if (this.mMap.mGhosts.ContainsKey(srcId.ToString()))
 					{
-						this.mMap.mGhosts.Remove(id2.ToString());
+						this.mMap.mGhosts.Remove(srcId.ToString());
 					}
 				}
 				break;
@@ -398,7 +398,7 @@ namespace InterMsg
 				dictionary.Add("dir", this.mMsg.readInt());
 				dictionary.Add("srcid", this.mMsg.readUnsignedInt());
 				dictionary.Add("newy", this.mMsg.readInt());
-				num5 = this.mMsg.readInt();
+				walkType = this.mMsg.readInt();
 				mGhosts = this.mMap.mGhosts;
 				lock (mGhosts)
 				{
@@ -409,11 +409,11 @@ namespace InterMsg
 						this.mMap.mGhosts[dictionary["srcid"].ToString()].mY = (int)dictionary["newy"];
 					}
 				}
-				if (num5 == 0)
+				if (walkType == 0)
 				{
 					InterClientEvent.Call_INTER_SLOW_WALK(dictionary);
 				}
-				else if (num5 == 1)
+				else if (walkType == 1)
 				{
 					InterClientEvent.Call_INTER_WALK(dictionary);
 				}
@@ -642,7 +642,7 @@ namespace InterMsg
 			{
 				perm = this.mMsg.readInt();
 				int level = this.mMsg.readInt();
-				num2 = this.mMsg.readInt();
+				exp = this.mMsg.readInt();
 				num3 = this.mMsg.readInt();
 				num6 = this.mMsg.readInt();
 				Dictionary<object, object> mSkills2 = this.mMainCharacter.mSkills;
@@ -652,7 +652,7 @@ namespace InterMsg
 					{
 						interSkill = (InterSkill)this.mMainCharacter.mSkills[perm];
 						interSkill.mLevel = level;
-						interSkill.mExp = num2;
+						interSkill.mExp = exp;
 						interSkill.mParam1 = num3;
 						interSkill.misactive = num6;
 					}
@@ -661,7 +661,7 @@ namespace InterMsg
 						interSkill = new InterSkill();
 						interSkill.mTypeID = perm;
 						interSkill.mLevel = level;
-						interSkill.mExp = num2;
+						interSkill.mExp = exp;
 						interSkill.mParam1 = num3;
 						interSkill.misactive = num6;
 						this.mMainCharacter.mSkills[perm] = interSkill;
@@ -885,24 +885,24 @@ namespace InterMsg
 				for (id = 0; id < num4; id++)
 				{
 					state = this.mMsg.readInt();
-					Dictionary<object, object> dictionary2 = new Dictionary<object, object>();
-					dictionary2.Add("shortcut_id", state);
-					dictionary2.Add("type", this.mMsg.readInt());
-					dictionary2.Add("param", this.mMsg.readInt());
-					dictionary.Add(id.ToString(), dictionary2);
+					Dictionary<object, object> shortcut = new Dictionary<object, object>();
+					shortcut.Add("shortcut_id", state);
+					shortcut.Add("type", this.mMsg.readInt());
+					shortcut.Add("param", this.mMsg.readInt());
+					dictionary.Add(id.ToString(), shortcut);
 				}
 				InterClientEvent.Call_LOAD_SHORTCUT(dictionary);
 				break;
 			}
 			case 13217:
 			{
-				List<int> list2 = new List<int>();
+				List<int> settings = new List<int>();
 				num4 = this.mMsg.readInt();
 				for (id = 0; id < num4; id++)
 				{
-					list2.Add(this.mMsg.readInt());
+					settings.Add(this.mMsg.readInt());
 				}
-				InterClientEvent.Call_LOAD_PLAYSETTING(list2);
+				InterClientEvent.Call_LOAD_PLAYSETTING(settings);
 				break;
 			}
 			case 16152:
@@ -972,9 +972,9 @@ namespace InterMsg
 				break;
 			case 14161:
 			{
-				string text2 = this.readString(this.mMsg);
-				int num7 = this.mMsg.readInt();
-				Dictionary<object, object> dictionary3 = new Dictionary<object, object>();
+				string guildName = this.readString(this.mMsg);
+				int listType = this.mMsg.readInt();
+				Dictionary<object, object> members = new Dictionary<object, object>();
 				num6 = this.mMsg.readInt();
 				for (num4 = 0; num4 < num6; num4++)
 				{
@@ -989,18 +989,18 @@ namespace InterMsg
 					dictionary.Add("vip", this.mMsg.readInt());
 					dictionary.Add("donation", this.mMsg.readInt());
 					dictionary.Add("rebornlevel", this.mMsg.readInt());
-					dictionary3[dictionary["nick_name"]] = dictionary;
+					members[dictionary["nick_name"]] = dictionary;
 				}
-				if (this.mGuildList.ContainsKey(text2))
+				if (this.mGuildList.ContainsKey(guildName))
 				{
-					InterGuild interGuild2 = this.mGuildList[text2];
-					if (num7 == 101)
+					InterGuild guild = this.mGuildList[guildName];
+					if (listType == 101)
 					{
-						interGuild2.mRealMembers = dictionary3;
+						guild.mRealMembers = members;
 					}
-					if (num7 == 100)
+					if (listType == 100)
 					{
-						interGuild2.mEnteringMembers = dictionary3;
+						guild.mEnteringMembers = members;
 					}
 				}
 				InterClientEvent.Call_LIST_GUILD_MEMBER(null);
@@ -1008,25 +1008,25 @@ namespace InterMsg
 			}
 			case 14177:
 			{
-				string text3 = this.readString(this.mMsg);
-				Dictionary<object, object> dictionary4 = new Dictionary<object, object>();
+				string guildName = this.readString(this.mMsg);
+				Dictionary<object, object> enemies = new Dictionary<object, object>();
 				num6 = this.mMsg.readInt();
 				for (num4 = 0; num4 < num6; num4++)
 				{
 					dictionary = new Dictionary<object, object>();
 					dictionary.Add("guild_name", this.readString(this.mMsg));
-					dictionary4[dictionary["guild_name"]] = dictionary;
+					enemies[dictionary["guild_name"]] = dictionary;
 				}
-				if (this.mGuildList.ContainsKey(text3))
+				if (this.mGuildList.ContainsKey(guildName))
 				{
-					InterGuild interGuild3 = this.mGuildList[text3];
+					InterGuild guild = this.mGuildList[guildName];
 					if (num6 == 0)
 					{
-						interGuild3.mEnemys = null;
+						guild.mEnemys = null;
 					}
 					else
 					{
-						interGuild3.mEnemys = dictionary4;
+						guild.mEnemys = enemies;
 					}
 				}
 				InterClientEvent.Call_LIST_GUILD_ENEMY(null);
@@ -1034,18 +1034,18 @@ namespace InterMsg
 			}
 			case 14193:
 			{
-				string text4 = this.readString(this.mMsg);
-				Dictionary<object, object> dictionary5 = new Dictionary<object, object>();
+				string guildName = this.readString(this.mMsg);
+				Dictionary<object, object> friends = new Dictionary<object, object>();
 				num6 = this.mMsg.readInt();
 				for (num4 = 0; num4 < num6; num4++)
 				{
 					dictionary = new Dictionary<object, object>();
 					dictionary.Add("guild_name", this.readString(this.mMsg));
-					dictionary5[dictionary["guild_name"]] = dictionary;
+					friends[dictionary["guild_name"]] = dictionary;
 				}
-				if (this.mGuildList.ContainsKey(text4))
+				if (this.mGuildList.ContainsKey(guildName))
 				{
-					this.mGuildList[text4].mFriends = dictionary5;
+					this.mGuildList[guildName].mFriends = friends;
 				}
 				InterClientEvent.Call_LIST_GUILD_FRIEND(null);
 				break;
@@ -1065,11 +1065,11 @@ namespace InterMsg
 					}
 					else
 					{
-						InterGhost interGhost2 = new InterGhost();
-						interGhost2.mID = (uint)dictionary["id"];
-						interGhost2.mGuildName = (string)dictionary["guild_name"];
-						interGhost2.mGuildTitle = (int)dictionary["guild_title"];
-						this.mMap.mGhosts[interGhost2.mID.ToString()] = interGhost2;
+						InterGhost newGhost = new InterGhost();
+						newGhost.mID = (uint)dictionary["id"];
+						newGhost.mGuildName = (string)dictionary["guild_name"];
+						newGhost.mGuildTitle = (int)dictionary["guild_title"];
+						this.mMap.mGhosts[newGhost.mID.ToString()] = newGhost;
 					}
 				}
 				InterClientEvent.Call_GHOST_GUILD_INFO(dictionary);
@@ -1119,12 +1119,12 @@ namespace InterMsg
 				dictionary.Add("type", this.mMsg.readInt());
 				lock (this.mDelayMsg)
 				{
-					Dictionary<object, object> dictionary6;
+					Dictionary<object, object> delayedMsg;
 					id = 0;
 					while (id < this.mDelayMsg.Count)
 					{
-						dictionary6 = (Dictionary<object, object>)this.mDelayMsg[id];
-						if (dictionary6 != null && (uint)dictionary6["srcid"] == (uint)dictionary["srcid"])
+						delayedMsg = (Dictionary<object, object>)this.mDelayMsg[id];
+						if (delayedMsg != null && (uint)delayedMsg["srcid"] == (uint)dictionary["srcid"])
 						{
 							this.mDelayMsg.RemoveAt(id);
 						}
@@ -1151,8 +1151,8 @@ namespace InterMsg
 				this.mMainCharacter.mGroupName = this.readString(this.mMsg);
 				this.mMainCharacter.mGroupLeader = this.readString(this.mMsg);
 				num4 = this.mMsg.readInt();
-				Dictionary<object, object>[] array = new Dictionary<object, object>[this.mMainCharacter.mGroupMembers.Count];
-				this.mMainCharacter.mGroupMembers.CopyTo(array);
+				Dictionary<object, object>[] oldMembers = new Dictionary<object, object>[this.mMainCharacter.mGroupMembers.Count];
+				this.mMainCharacter.mGroupMembers.CopyTo(oldMembers);
 				this.mMainCharacter.mGroupMembers.Clear();
 				state = 0;
 				while (state < num4)
@@ -1165,20 +1165,20 @@ namespace InterMsg
 					dictionary.Add("vips", this.mMsg.readInt());
 					dictionary.Add("rebornlevel", this.mMsg.readInt());
 					dictionary.Add("comat_effectiveness", this.mMsg.readInt());
-					for (id = 0; id < array.Length; id++)
+					for (id = 0; id < oldMembers.Length; id++)
 					{
-						if ((string)array[id]["name"] == (string)dictionary["name"] && array[id].ContainsKey("state"))
+						if ((string)oldMembers[id]["name"] == (string)dictionary["name"] && oldMembers[id].ContainsKey("state"))
 						{
-							dictionary["state"] = array[id]["state"];
-							dictionary["hp"] = array[id]["hp"];
-							dictionary["mp"] = array[id]["mp"];
+							dictionary["state"] = oldMembers[id]["state"];
+							dictionary["hp"] = oldMembers[id]["hp"];
+							dictionary["mp"] = oldMembers[id]["mp"];
 						}
 					}
 					this.mMainCharacter.mGroupMembers.Add(dictionary);
 					state++;
 				}
 				InterClientEvent.Call_GROUP_INFO_CHANGE(null);
-				array = null;
+				oldMembers = null;
 				break;
 			}
 			case 16164:
@@ -1277,25 +1277,25 @@ namespace InterMsg
 				string desp = this.readString(this.mMsg);
 				if (this.mMainCharacter.mTasks.ContainsKey(taskId))
 				{
-					InterTask interTask2 = this.mMainCharacter.mTasks[taskId] as InterTask;
-					interTask2.mDespState = despState;
-					interTask2.mDesp = desp;
+					InterTask task = this.mMainCharacter.mTasks[taskId] as InterTask;
+					task.mDespState = despState;
+					task.mDesp = desp;
 					InterClientEvent.Call_TASK_DESP(taskId);
 				}
 				break;
 			}
 			case 16176:
 			{
-				uint num8 = this.mMsg.readUnsignedInt();
+				uint ghostId = this.mMsg.readUnsignedInt();
 				int mNpcShowFlags = this.mMsg.readInt();
 				mGhosts = this.mMap.mGhosts;
 				lock (mGhosts)
 				{
-					if (this.mMap.mGhosts.ContainsKey(num8.ToString()))
+					if (this.mMap.mGhosts.ContainsKey(ghostId.ToString()))
 					{
-						InterGhost interGhost3 = this.mMap.mGhosts[num8.ToString()];
-						interGhost3.mNpcShowFlags = mNpcShowFlags;
-						InterClientEvent.Call_NPC_SHOW_FLAGS(interGhost3);
+						InterGhost ghost = this.mMap.mGhosts[ghostId.ToString()];
+						ghost.mNpcShowFlags = mNpcShowFlags;
+						InterClientEvent.Call_NPC_SHOW_FLAGS(ghost);
 					}
 				}
 				break;
@@ -1726,22 +1726,22 @@ namespace InterMsg
 				state = 0;
 				for (state = 0; state < num3; state++)
 				{
-					int num9 = this.mMsg.readInt();
-					int num10 = this.mMsg.readInt();
+					int shenqiId = this.mMsg.readInt();
+					int shenqiType = this.mMsg.readInt();
 					num6 = this.mMsg.readInt();
-					if (!InterItemDef.shenqi.ContainsKey(num9))
+					if (!InterItemDef.shenqi.ContainsKey(shenqiId))
 					{
-						Dictionary<string, int> dictionary7 = new Dictionary<string, int>();
-						dictionary7.Add("id", num9);
-						dictionary7.Add("type", num10);
-						dictionary7.Add("level", num6);
-						InterItemDef.shenqi.Add(num9, dictionary7);
+						Dictionary<string, int> shenqiAttrs = new Dictionary<string, int>();
+						shenqiAttrs.Add("id", shenqiId);
+						shenqiAttrs.Add("type", shenqiType);
+						shenqiAttrs.Add("level", num6);
+						InterItemDef.shenqi.Add(shenqiId, shenqiAttrs);
 					}
 				}
 				break;
 			}
 			}
-			this.mLastCommand = (short)num;
+			this.mLastCommand = (short)msgId;
 		}
 	}
 }
