@@ -128,7 +128,7 @@ namespace InterMsg
 				this.mMainCharacter.mRemainTimeTipEquipt = this.mMsg.readInt();
 				this.mMainCharacter.mGhostGender = this.mMainCharacter.mGender;
 				this.mMainCharacter.mGhostJob = this.mMainCharacter.mJob;
-				this.mMainCharacter.mType = 999;
+				this.mMainCharacter.mType = InterGhost.GHOST_TYPE_THIS;
 				this.mMainCharacterName = this.mMainCharacter.mName;
 				this.mMainCharacter.mLoadtime = this.mMsg.readInt();
 				mGhosts = this.mMap.mGhosts;
