@@ -15,8 +15,6 @@ namespace InterMsg
 			int exp;
 			InterGuild interGuild = null;
 			int num3;
-			ByteArray bmsg;
-			DateTime now;
 			int num4;
 			InterChar interChar;
 			string resName;
@@ -51,12 +49,10 @@ namespace InterMsg
 				id = this.mMsg.readInt();
 				if (id == 100)
 				{
-					now = DateTime.Now;
-					this.startdt = now.ToLocalTime();
+					this.startdt = DateTime.Now.ToLocalTime();
 					this.mPingTick = this.getcurtime();
 					this.mPingWatchDog++;
-					bmsg = this.BuildBA(15120);
-					this.SendMsg(bmsg);
+					this.SendMsg(this.BuildBA(15120));
 				}
 				InterClientEvent.Call_ENTER_GAME(id);
 				break;
