@@ -245,23 +245,23 @@ namespace InterMsg {
 					return tip;
 				}
 				Dictionary<int, int> count_map = new Dictionary<int, int>();
-				int idx = 0;
+				int position = 0;
 				if (items != null) {
 					lock (items) {
 						foreach (KeyValuePair<object, object> kv in items) {
-							idx = (int)kv.Key;
-							switch (idx) {
-							case -22:
-							case -20:
-							case -18:
-							case -14:
-							case -13:
-							case -12:
-							case -11:
-							case -10:
-							case -8:
-							case -6:
-							case -4:
+							position = (int)kv.Key;
+							switch (position) {
+							case InterItem.ITEM_HUNQI_POSITION:
+							case InterItem.ITEM_BOOT_POSITION:
+							case InterItem.ITEM_BELT_POSITION:
+							case InterItem.ITEM_NICKLACE_POSITION:
+							case InterItem.ITEM_GLOVE2_POSITION:
+							case InterItem.ITEM_GLOVE1_POSITION:
+							case InterItem.ITEM_RING2_POSITION:
+							case InterItem.ITEM_RING1_POSITION:
+							case InterItem.ITEM_HAT_POSITION:
+							case InterItem.ITEM_CLOTH_POSITION:
+							case InterItem.ITEM_WEAPON_POSITION:
 								InterItem item_tmp = (InterItem)kv.Value;
 								if (item_tmp.mUpgradeCount > 6) {
 									if (count_map.ContainsKey(item_tmp.mUpgradeCount)) {
@@ -288,9 +288,9 @@ namespace InterMsg {
 
 			return tip;
 		}
-		int make_equipment_add(int define, float flag) {
+		int make_equipment_add(int define, float percent) {
 			int value = 0;
-			float sum = define * flag;
+			float sum = define * percent;
 			if (sum < 1 && sum > 0) {
 				value = (int)System.Math.Ceiling(sum);
 			} else {
