@@ -445,7 +445,7 @@ namespace InterMsg
         private string tip_make_need(InterItem interItem, InterItemDef item_define, bool addDuration)
         {
             string ret = "";
-            List<string> ret1 = new List<string>();
+            List<string> parts = new List<string>();
             if (addDuration)
             {
                 if (interItem != null)
@@ -459,7 +459,7 @@ namespace InterMsg
             }
             if (ret != "")
             {
-                ret1.Add(ret);
+                parts.Add(ret);
                 ret = "";
             }
 
@@ -510,7 +510,7 @@ namespace InterMsg
                     ret = "";
                 if (ret != "")
                 {
-                    ret1.Add(ret);
+                    parts.Add(ret);
                     ret = "";
                 }
             }
@@ -524,7 +524,7 @@ namespace InterMsg
                         ret += PromptString.cItemNeedYuanshenLevel + makespan("i_need_ok", "" + item_define.mNeedParam);
                         if (ret != "")
                         {
-                            ret1.Add(ret);
+                            parts.Add(ret);
                             ret = "";
                         }
                     }
@@ -534,7 +534,7 @@ namespace InterMsg
                     ret += PromptString.cItemNeedYuanshenLevel + makespan("i_need_fail", "" + item_define.mNeedParam);
                     if (ret != "")
                     {
-                        ret1.Add(ret);
+                        parts.Add(ret);
                         ret = "";
                     }
                 }
@@ -555,7 +555,7 @@ namespace InterMsg
 
             if (ret != "")
             {
-                ret1.Add(ret);
+                parts.Add(ret);
                 ret = "";
             }
 
@@ -585,13 +585,13 @@ namespace InterMsg
                 }
                 if (ret != "")
                 {
-                    ret1.Add(ret);
+                    parts.Add(ret);
                     ret = "";
                 }
             }
-            for (int i = 0; i < ret1.Count; i++)
+            for (int i = 0; i < parts.Count; i++)
             {
-                ret += "_" + ret1[i];
+                ret += "_" + parts[i];
             }
             return ret;
         }
@@ -631,37 +631,37 @@ namespace InterMsg
         {
             int numSeconds = remainTime;
             string numSecStr;
-            int day = (int)(numSeconds / 86400);
+            int day = numSeconds / 86400;
             var leavesec = numSeconds % 86400;
-            var hour = (int)(leavesec / 3600);
+            var hour = leavesec / 3600;
             var leavesec2 = leavesec % 3600;
-            var minite = (int)(leavesec2 / 60);
-            int number1;
-            if ((number1 = ((int)leavesec2 % 60)) >= 0)
+            var minite = leavesec2 / 60;
+            int seconds;
+            if ((seconds = (leavesec2 % 60)) >= 0)
             {
-                string text = PromptString.cMSCRemainTime;
+                string result = PromptString.cMSCRemainTime;
                 if (day >= 1)
-                    text = text + day + PromptString.cMSCDay;
+                    result = result + day + PromptString.cMSCDay;
 
                 if (hour >= 1)
-                    text = text + hour + PromptString.cMSCHour;
+                    result = result + hour + PromptString.cMSCHour;
 
                 if (minite >= 1)
-                    text = text + minite + PromptString.cMSCMinite;
+                    result = result + minite + PromptString.cMSCMinite;
 
-                if (number1 >= 0)
+                if (seconds >= 0)
                 {
-                    numSecStr = number1 + PromptString.cMSCSecond;
-                    if (number1 <= 9)
+                    numSecStr = seconds + PromptString.cMSCSecond;
+                    if (seconds <= 9)
                     {
-                        text = text + "0" + numSecStr;
+                        result = result + "0" + numSecStr;
                     }
                     else
                     {
-                        text = text + numSecStr;
+                        result = result + numSecStr;
                     }
                 }
-                return text;
+                return result;
             }
             return "";
         }
@@ -902,53 +902,53 @@ namespace InterMsg
         private Dictionary<string, string> ItemTipDissipative(InterItem item, InterItemDef item_define, bool sell_price)
         {
             Dictionary<string, string> ret = new Dictionary<string, string>();
-            string text = "";
-            string text2 = "";
-            text = this.tip_make_name(item, item_define); ;
-            ret.Add("Name", text);
-            text = "";
+            string tip = "";
+            string part = "";
+            tip = this.tip_make_name(item, item_define); ;
+            ret.Add("Name", tip);
+            tip = "";
 
-            text2 = this.tip_make_need(item, item_define, true);
-            if (text2.Length > 0)
-                text += text2;
+            part = this.tip_make_need(item, item_define, true);
+            if (part.Length > 0)
+                tip += part;
 
-            ret.Add("Need", text);
-            text = "";
-            text2 = this.tip_make_dissipative(item, item_define);
-            if (text2.Length > 0)
-                text += text2;
+            ret.Add("Need", tip);
+            tip = "";
+            part = this.tip_make_dissipative(item, item_define);
+            if (part.Length > 0)
+                tip += part;
             
-            ret.Add("Dissipative", text);
-            text = "";
+            ret.Add("Dissipative", tip);
+            tip = "";
 
             //判断是否可以出售
             if (sell_price)
             {
-                text2 = this.tip_make_sell_price(item, item_define);
-                if (text2.Length > 0)
-                    text += "<br><br>" + text2;
+                part = this.tip_make_sell_price(item, item_define);
+                if (part.Length > 0)
+                    tip += "<br><br>" + part;
                 
-                ret.Add("SellPrice", text);
-                text = "";
+                ret.Add("SellPrice", tip);
+                tip = "";
             }
 
-            text2 = this.tip_make_desp(item_define);
-            if (text2.Length > 0)
-                text += PromptString.cTipItemDescription + text2;
+            part = this.tip_make_desp(item_define);
+            if (part.Length > 0)
+                tip += PromptString.cTipItemDescription + part;
             
-            ret.Add("Desp", text);
+            ret.Add("Desp", tip);
             return ret;
         }
 
         private string tip_make_upgrade_star(InterItem item)
         {
-            string text = "";
+            string stars = "";
             if (item.mLevel > 0)
             {
-                text = "<img src='http://res.gamecdn.example/Res/data/u/diamond" + item.mLevel + ".png' vspace='1' hspace='1' width='121' height='14' />";
+                stars = "<img src='http://res.gamecdn.example/Res/data/u/diamond" + item.mLevel + ".png' vspace='1' hspace='1' width='121' height='14' />";
             }
-            if (text.Length > 0)
-                return makespan("i_upgrade_star", text);
+            if (stars.Length > 0)
+                return makespan("i_upgrade_star", stars);
             return "";
         }
     }
