@@ -427,17 +427,17 @@ namespace InterMsg
             bool ChangeColor)
         {
             string value="";
-            string value2="";
+            string result="";
             if (ChangeColor && item_Icontrast != null && item_contrast != null)
             {
                 value = tip_make_equip_base_Effectiveness(PromptString.cItemTipPower, 0, item.mComat_effectiveness, item_Icontrast.mComat_effectiveness, 0, ChangeColor);
                 if (value.Length > 0)
                 {
-                    if (value2.Length > 0)
+                    if (result.Length > 0)
                     {
-                        value2 += "<br>";
+                        result += "<br>";
                     }
-                    value2 += value;
+                    result += value;
                 }
             }
             else
@@ -445,15 +445,15 @@ namespace InterMsg
                 value = tip_make_equip_base_Effectiveness(PromptString.cItemTipPower, 0, item.mComat_effectiveness, 0, 0, ChangeColor);
                 if (value.Length > 0)
                 {
-                    if (value2.Length > 0)
+                    if (result.Length > 0)
                     {
-                        value2 += "<br>";
+                        result += "<br>";
                     }
-                    value2 += value;
+                    result += value;
                 }
             }
 
-            return value2;
+            return result;
         }
 
         private string tip_make_equip_base(
