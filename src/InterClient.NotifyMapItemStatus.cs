@@ -44,20 +44,20 @@ namespace InterMsg
 
         private void netResGemStoneFusion(ByteArray msg)
         {
-            Dictionary<object, object> dictionary = new Dictionary<object, object>();
-            dictionary.Add("type_id", msg.readInt());
-            dictionary.Add("gem_pos", msg.readInt());
-            dictionary.Add("res", msg.readInt());
-            InterClientEvent.Call_RES_GEM_STONE_FUSION(dictionary);
+            Dictionary<object, object> result = new Dictionary<object, object>();
+            result.Add("type_id", msg.readInt());
+            result.Add("gem_pos", msg.readInt());
+            result.Add("res", msg.readInt());
+            InterClientEvent.Call_RES_GEM_STONE_FUSION(result);
         }
 
         private void netResGemStoneInlay(ByteArray msg)
         {
-            Dictionary<object, object> dictionary = new Dictionary<object, object>();
-            dictionary.Add("type_id", msg.readInt());
-            dictionary.Add("equip_pos", msg.readInt());
-            dictionary.Add("res", msg.readInt());
-            InterClientEvent.Call_RES_GEM_STONE_INLAY(dictionary);
+            Dictionary<object, object> result = new Dictionary<object, object>();
+            result.Add("type_id", msg.readInt());
+            result.Add("equip_pos", msg.readInt());
+            result.Add("res", msg.readInt());
+            InterClientEvent.Call_RES_GEM_STONE_INLAY(result);
         }
 
         private void netNotifySlotAdd(ByteArray msg)
@@ -132,16 +132,16 @@ namespace InterMsg
 
         private void netNotifyPlayEffect(ByteArray msg)
         {
-            Dictionary<object, object> dictionary = new Dictionary<object, object>();
-            dictionary.Add("srcid", msg.readUnsignedInt());
-            dictionary.Add("skill_type", msg.readInt());
-            dictionary.Add("skill_name", "skill" + dictionary["skill_type"]);
-            dictionary.Add("paramX", msg.readInt());
-            dictionary.Add("paramY", msg.readInt());
-            dictionary.Add("paramID", msg.readUnsignedInt());//目标ID
-            dictionary.Add("ownerID", msg.readUnsignedInt());//归属ID
-            dictionary.Add("resID", msg.readInt());
-            InterClientEvent.Call_PLAY_EFFECT(dictionary);
+            Dictionary<object, object> effect = new Dictionary<object, object>();
+            effect.Add("srcid", msg.readUnsignedInt());
+            effect.Add("skill_type", msg.readInt());
+            effect.Add("skill_name", "skill" + effect["skill_type"]);
+            effect.Add("paramX", msg.readInt());
+            effect.Add("paramY", msg.readInt());
+            effect.Add("paramID", msg.readUnsignedInt());//目标ID
+            effect.Add("ownerID", msg.readUnsignedInt());//归属ID
+            effect.Add("resID", msg.readInt());
+            InterClientEvent.Call_PLAY_EFFECT(effect);
         }
 
         private void netNotifyUseSkillEx(ByteArray msg)
@@ -181,21 +181,21 @@ namespace InterMsg
 
         private void netNotifyMiniMapConn(ByteArray msg)
         {
-            string text = this.readString(msg);
-            string text2 = this.readString(msg);
-            if (this.mMiniMapConn.ContainsKey(text))
+            string fromMap = this.readString(msg);
+            string toMap = this.readString(msg);
+            if (this.mMiniMapConn.ContainsKey(fromMap))
             {
-                List<string> list = this.mMiniMapConn[text];
-                if (!list.Contains(text2))
+                List<string> list = this.mMiniMapConn[fromMap];
+                if (!list.Contains(toMap))
                 {
-                    list.Add(text2);
+                    list.Add(toMap);
                 }
             }
             else
             {
                 List<string> list = new List<string>();
-                list.Add(text2);
-                this.mMiniMapConn.Add(text, list);
+                list.Add(toMap);
+                this.mMiniMapConn.Add(fromMap, list);
             }
         }
 
@@ -223,11 +223,11 @@ namespace InterMsg
 
         private void netNotifyFBCountDown(ByteArray msg)
         {
-            Dictionary<object, object> dictionary = new Dictionary<object,object>();
-            dictionary.Add("flag", msg.readInt());
-            dictionary.Add("limittime", msg.readInt());
-            dictionary.Add("msg", this.readString(msg));
-            InterClientEvent.Call_FB_COUNT_DOWN(dictionary);
+            Dictionary<object, object> countDown = new Dictionary<object,object>();
+            countDown.Add("flag", msg.readInt());
+            countDown.Add("limittime", msg.readInt());
+            countDown.Add("msg", this.readString(msg));
+            InterClientEvent.Call_FB_COUNT_DOWN(countDown);
         }
 
         private void netNotifyEnableWindow(ByteArray msg)
@@ -266,16 +266,16 @@ namespace InterMsg
                         for (int j = 0; j < (int)mEnable_Window["num"]; ++j)
                         {
                             int value = msg.readInt();
-                            bool flag = false;
+                            bool found = false;
                             for (int k = 0; k < nid.Count; k++)
                             {
                                 if (nid[k] == value)
                                 {
-                                    flag = true;
+                                    found = true;
                                     break;
                                 }
                             }
-                            if (flag == true)
+                            if (found == true)
                             {
                                 for (int k = 0; k < nid.Count; k++)
                                 {
@@ -299,16 +299,16 @@ namespace InterMsg
                         for (int j = 0; j < (int)mEnable_Window["num"]; ++j)
                         {
                             int value = msg.readInt();
-                            bool flag = false;
+                            bool found = false;
                             for (int k = 0; k < nid.Count; k++)
                             {
                                 if (nid[k] == value)
                                 {
-                                    flag = true;
+                                    found = true;
                                     break;
                                 }
                             }
-                            if (flag == true)
+                            if (found == true)
                             {
                                 for (int k = 0; k < nid.Count; k++)
                                 {
@@ -578,7 +578,7 @@ namespace InterMsg
             int comat_effectiveness = msg.readInt();
 
 
-            Dictionary<string, int> dictionary = new Dictionary<string, int>();
+            Dictionary<string, int> changeInfo = new Dictionary<string, int>();
             if (position >= 100 && position <= 105)
             {
                 if (mMainCharacter.mConsignSellItems.ContainsKey(position))
@@ -672,9 +672,9 @@ namespace InterMsg
                     }
                 }
 
-                dictionary["position"] = position;
-                dictionary["show_flags"] = show_flags;
-                InterClientEvent.Call_CONSIGN_ITEM_CHANGE(dictionary);
+                changeInfo["position"] = position;
+                changeInfo["show_flags"] = show_flags;
+                InterClientEvent.Call_CONSIGN_ITEM_CHANGE(changeInfo);
             }
             else
             {
@@ -771,9 +771,9 @@ namespace InterMsg
                     }
                 }
 
-                dictionary["position"] = position;
-                dictionary["show_flags"] = show_flags;
-                InterClientEvent.Call_ITEM_CHANGE(dictionary);
+                changeInfo["position"] = position;
+                changeInfo["show_flags"] = show_flags;
+                InterClientEvent.Call_ITEM_CHANGE(changeInfo);
             }
         }
 
