@@ -75,10 +75,10 @@ namespace InterMsg
         private void netNotifyMapOption(ByteArray msg)
         {
             string mapId = this.readString(msg);
-            int pkProhibit = (int)msg.readByte();
-            int pkAllow = (int)msg.readByte();
-            int autoAlive = (int)msg.readByte();
-            int notMount = (int)msg.readByte();
+            int pkProhibit = msg.readByte();
+            int pkAllow = msg.readByte();
+            int autoAlive = msg.readByte();
+            int notMount = msg.readByte();
             if (mapId == this.mMap.mMap_ID)
             {
                 this.mMap.mOptionPKProhibit = pkProhibit;
@@ -340,17 +340,17 @@ namespace InterMsg
         {
             uint id = msg.readUnsignedInt();
             int level = msg.readInt();
-            int job = (int)msg.readInt();
+            int job = msg.readInt();
             int gender = msg.readInt();
-            int maxhp = (int)msg.readInt();
-            int hp = (int)msg.readInt();
-            int maxmp = (int)msg.readInt();
-            int mp = (int)msg.readInt();
+            int maxhp = msg.readInt();
+            int hp = msg.readInt();
+            int maxmp = msg.readInt();
+            int mp = msg.readInt();
             lock (mMap.mGhosts)
             {
                 if (mMap.mGhosts.ContainsKey(id.ToString()))
                 {
-                    InterGhost ghost = (InterGhost)mMap.mGhosts[id.ToString()];
+                    InterGhost ghost = mMap.mGhosts[id.ToString()];
                     ghost.mLevel = level;
                     ghost.mGhostJob = job;
                     ghost.mGhostGender = gender;
@@ -439,7 +439,7 @@ namespace InterMsg
             {
                 if (mMap.mGhosts.ContainsKey(id.ToString()))
                 {
-                    InterGhost ghost = (InterGhost)mMap.mGhosts[id.ToString()];
+                    InterGhost ghost = mMap.mGhosts[id.ToString()];
                     InterStatus st;
                     if (ghost.mStatus.ContainsKey(status))
                         st = ghost.mStatus[status] as InterStatus;
@@ -471,7 +471,7 @@ namespace InterMsg
             {
                 if (mMap.mGhosts.ContainsKey(id.ToString()))
                 {
-                    ((InterGhost)mMap.mGhosts[id.ToString()]).mLevel = level;
+                    mMap.mGhosts[id.ToString()].mLevel = level;
                     InterClientEvent.Call_MONSTER_ADD_INFO(id);
                 }
                 else
@@ -492,7 +492,7 @@ namespace InterMsg
             {
                 if (mMap.mGhosts.ContainsKey(id.ToString()))
                 {
-                    InterGhost ghost = (InterGhost)mMap.mGhosts[id.ToString()];
+                    InterGhost ghost = mMap.mGhosts[id.ToString()];
                     ghost.mAI = ai;
                 }
             }
@@ -507,7 +507,7 @@ namespace InterMsg
             {
                 if (mMap.mGhosts.ContainsKey(id.ToString()))
                 {
-                    InterGhost ghost = (InterGhost)mMap.mGhosts[id.ToString()];
+                    InterGhost ghost = mMap.mGhosts[id.ToString()];
                     ghost.mPKState = state;
                     ghost.mPKValue = value;
                     InterClientEvent.Call_PKSTATE_CHANGE(id);
@@ -525,7 +525,7 @@ namespace InterMsg
             {
                 if (mMap.mGhosts.ContainsKey(id.ToString()))
                 {
-                    InterGhost ghost = (InterGhost)mMap.mGhosts[id.ToString()];
+                    InterGhost ghost = mMap.mGhosts[id.ToString()];
                     ghost.mMapItemOwner = player_id;
                     ghost.mMapItemType = type;
                 }
@@ -622,7 +622,7 @@ namespace InterMsg
                         {
                             if (mItemDesp2.ContainsKey(item.mTypeID))
                             {
-                                item.mSubType = ((InterItemDef)mItemDesp2[item.mTypeID]).SubType;
+                                item.mSubType = mItemDesp2[item.mTypeID].SubType;
                             }
                         }
                     }
@@ -665,7 +665,7 @@ namespace InterMsg
                         {
                             if (mItemDesp2.ContainsKey(item.mTypeID))
                             {
-                                item.mSubType = ((InterItemDef)mItemDesp2[(int)item.mTypeID]).SubType;
+                                item.mSubType = mItemDesp2[item.mTypeID].SubType;
                             }
                         }
                         mMainCharacter.mConsignSellItems[item.mPosition] = item;
@@ -721,7 +721,7 @@ namespace InterMsg
                             {
                                 if (mItemDesp2.ContainsKey(item.mTypeID))
                                 {
-                                    item.mSubType = ((InterItemDef)mItemDesp2[item.mTypeID]).SubType;
+                                    item.mSubType = mItemDesp2[item.mTypeID].SubType;
                                 }
                             }
                         }
@@ -763,7 +763,7 @@ namespace InterMsg
                             {
                                 if (mItemDesp2.ContainsKey(item.mTypeID))
                                 {
-                                    item.mSubType = ((InterItemDef)mItemDesp2[item.mTypeID]).SubType;
+                                    item.mSubType = mItemDesp2[item.mTypeID].SubType;
                                 }
                             }
                             mMainCharacter.mItems[item.mPosition] = item;
