@@ -651,9 +651,9 @@ namespace InterMsg
         {
             mConsignBuyType = msg.readInt();
             mConsignBuyPage = msg.readInt();
-            int num = msg.readInt();
+            int count = msg.readInt();
             List<object> r = new List<object>();
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 Dictionary<object, object> val = new Dictionary<object, object>();
                 val.Add("DDitemid1", msg.readInt());
