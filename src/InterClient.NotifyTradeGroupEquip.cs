@@ -630,8 +630,8 @@ namespace InterMsg
         {
             Dictionary<object, InterGoods> dict = new Dictionary<object, InterGoods>();
             int playerid = mMsg.readInt();
-            int num = mMsg.readInt();
-            for (int i = 0; i < num; i++)
+            int goodsCount = mMsg.readInt();
+            for (int i = 0; i < goodsCount; i++)
             {
                 InterGoods mGuildGoods = new InterGoods();
                 mGuildGoods.pos = mMsg.readInt();
