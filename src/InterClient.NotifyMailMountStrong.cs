@@ -634,9 +634,9 @@ int mailnewstate	 = mMsg.readInt();
 		
 		private void netNotifyUpGradeLevelAddRate (ByteArray  mMsg) {
 			mStrongData.Clear();
-			int num = mMsg.readInt();
+			int count = mMsg.readInt();
 			int value = 0;
-			for (int i=0; i<num; i++) {
+			for (int i=0; i<count; i++) {
 			value = mMsg.readInt();
 			mStrongData.Add(value);
 			}
