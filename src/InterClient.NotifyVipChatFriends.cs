@@ -134,12 +134,12 @@ namespace InterMsg
                     ig.mZhanShenSpecial = 1;
                     break;
                 case "3":
-                    ig.mCloth = mItemDesp2[430000 + job_id + gender_id + in_eqip_id].mResourceID;
-                    ig.mWeapon = mItemDesp2[420000 + job_id + in_eqip_id].mResourceID;
+                    ig.mCloth = mItemDesp2[InterItemDef.ITEM_FASHION_CLOTH + job_id + gender_id + in_eqip_id].mResourceID;
+                    ig.mWeapon = mItemDesp2[InterItemDef.ITEM_FASHION_WEAPON + job_id + in_eqip_id].mResourceID;
                     break;
                 case "4":
-                    ig.mCloth = mItemDesp2[430000 + job_id + gender_id + in_eqip_id].mResourceID;
-                    ig.mWeapon = mItemDesp2[420000 + job_id + in_eqip_id].mResourceID;
+                    ig.mCloth = mItemDesp2[InterItemDef.ITEM_FASHION_CLOTH + job_id + gender_id + in_eqip_id].mResourceID;
+                    ig.mWeapon = mItemDesp2[InterItemDef.ITEM_FASHION_WEAPON + job_id + in_eqip_id].mResourceID;
                     ig.mZhanShenSpecial = 1;
                     break;
             }
