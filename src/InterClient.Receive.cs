@@ -200,7 +200,7 @@ namespace InterMsg
                             }
                             break;
                         case 0x3F05://DIED
-                            delayMsg["change"] = (int)0;
+                            delayMsg["change"] = 0;
                             lock (mMap.mGhosts)
                             {
                                 if (mMap.mGhosts.ContainsKey(delayMsg["srcid"].ToString()))
