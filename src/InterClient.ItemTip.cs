@@ -716,9 +716,9 @@ namespace InterMsg {
 
 		private static int mBeautyFlag = 0;
 		private static int mOldCloth = 0;
-		private static int mWeapon = 0;
-		private static int mTexiao = 0;
-		private static int mEquipef = 0;
+		private static int mOldWeapon = 0;
+		private static int mOldTexiao = 0;
+		private static int mOldEquipef = 0;
 
 		private int[] mDict = new int[256];
 		private int[] mDict2 = new int[256];

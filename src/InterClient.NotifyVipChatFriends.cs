@@ -694,19 +694,19 @@ namespace InterMsg
 
         public void netNotifyTeamInfo(ByteArray msg)
         {
-            int mGhost = msg.readInt();
+            int ghostId = msg.readInt();
             int mTeamID = msg.readInt();
             string mTeamName = readString(msg);
 
             lock (mMap.mGhosts)
             {
-                if (mMap.mGhosts.ContainsKey(mGhost.ToString()))
+                if (mMap.mGhosts.ContainsKey(ghostId.ToString()))
                 {
-                    InterGhost ig = mMap.mGhosts[mGhost.ToString()];
+                    InterGhost ig = mMap.mGhosts[ghostId.ToString()];
                     ig.mTeamID = mTeamID;
                     ig.mTeamName = mTeamName;
 
-                    InterClientEvent.Call_TEAM_INFO(mGhost);
+                    InterClientEvent.Call_TEAM_INFO(ghostId);
                 }
             }
         }
@@ -731,9 +731,9 @@ namespace InterMsg
                 {
                     InterGhost m1 = mMap.mGhosts[mBeautySrcId.ToString()];
                     m1.mCloth = mOldCloth;
-                    m1.mWeapon = mWeapon;
-                    m1.mTeXiao = mTexiao;
-                    m1.mEquipEffect = mEquipef;
+                    m1.mWeapon = mOldWeapon;
+                    m1.mTeXiao = mOldTexiao;
+                    m1.mEquipEffect = mOldEquipef;
                     mBeautyFlag = 0;
                     InterClientEvent.Call_PLAYER_CHANGE(mBeautySrcId);
                     BeautyOverReqest(1);
@@ -745,7 +745,7 @@ namespace InterMsg
 
         public void netNotifyPlayerChange( ByteArray msg )
         {
-            uint mGhost = mMsg.readUnsignedInt();
+            uint ghostId = mMsg.readUnsignedInt();
             int oldCloth = mMsg.readInt();
             int mCloth = mMsg.readInt();
             int mTime = mMsg.readInt();
@@ -762,17 +762,17 @@ namespace InterMsg
             {
                 mBeautyTimer.Interval = mTime * 100;
                 mBeautyFlag = 1;
-                mBeautySrcId = mGhost;
+                mBeautySrcId = ghostId;
                 mOldCloth = oldCloth;
-                InterClient.mWeapon = mWeapon;
-                InterClient.mTexiao = mTexiao;
-                InterClient.mEquipef = mEquipef;
+                mOldWeapon = mWeapon;
+                mOldTexiao = mTexiao;
+                mOldEquipef = mEquipef;
             }
             lock (mMap.mGhosts)
             {
-                if (mMap.mGhosts.ContainsKey(mGhost.ToString()))
+                if (mMap.mGhosts.ContainsKey(ghostId.ToString()))
                 {
-                    InterGhost ig = mMap.mGhosts[mGhost.ToString()];
+                    InterGhost ig = mMap.mGhosts[ghostId.ToString()];
                     ig.mCloth = mCloth;
                     ig.mWeapon = mWeapon;
                     ig.mWing = mWing;
@@ -783,12 +783,12 @@ namespace InterMsg
                     ig.mUpgradeCount = mUpgradeCount;
                     ig.mGemStone = mGemStone;
                     ig.mInsignia = mInsignia;
-                    InterClientEvent.Call_PLAYER_CHANGE(mGhost);
+                    InterClientEvent.Call_PLAYER_CHANGE(ghostId);
                 }
                 else
                 {
                     InterGhost ig = new InterGhost();
-                    ig.mID = mGhost;
+                    ig.mID = ghostId;
                     ig.mCloth = mCloth;
                     ig.mWeapon = mWeapon;
                     ig.mWing = mWing;
@@ -811,16 +811,16 @@ namespace InterMsg
 
         public void netNotyfyInfoAvatarChange( ByteArray msg )
         {
-            uint mGhost = mMsg.readUnsignedInt();
+            uint ghostId = mMsg.readUnsignedInt();
             int mTexiao = mMsg.readInt();
             int mEquipef = mMsg.readInt();
             lock (mMap.mMiniGhosts)
             {
-                if (!mMap.mMiniGhosts.ContainsKey(mGhost))
+                if (!mMap.mMiniGhosts.ContainsKey(ghostId))
                 {
-                    mMap.mMiniGhosts[mGhost] = new InterGhost();
+                    mMap.mMiniGhosts[ghostId] = new InterGhost();
                 }
-                InterGhost mm = mMap.mMiniGhosts[mGhost];
+                InterGhost mm = mMap.mMiniGhosts[ghostId];
                 mm.mTeXiao = mTexiao;
                 mm.mEquipEffect = mEquipef;
             }
@@ -884,10 +884,10 @@ namespace InterMsg
 
         public void netNotifySetModel( ByteArray msg )
         {
-            uint mGhost = msg.readUnsignedInt();
+            uint ghostId = msg.readUnsignedInt();
             int mType = msg.readInt();
             int mValue = msg.readInt();
-            if (mMainCharacter.mID == mGhost)
+            if (mMainCharacter.mID == ghostId)
             {
                 mMainCharacter.mModel[mType] = mValue;
                 InterClientEvent.Call_SET_MODEL( null );
@@ -897,14 +897,14 @@ namespace InterMsg
                 InterGhost mm;
                 lock (mMap.mMiniGhosts)
                 {
-                    if (mMap.mMiniGhosts.ContainsKey(mGhost))
+                    if (mMap.mMiniGhosts.ContainsKey(ghostId))
                     {
-                        mm = mMap.mMiniGhosts[mGhost];
+                        mm = mMap.mMiniGhosts[ghostId];
                     }
                     else
                     {
                         mm = new InterGhost();
-                        mMap.mMiniGhosts[mGhost] = mm;
+                        mMap.mMiniGhosts[ghostId] = mm;
                     }
                 }
                 if (mm != null)
