@@ -387,7 +387,7 @@ namespace InterMsg
             }
             return str;
         }
-        private string tip_make_euqip_base_adv_2_param(string param1, int value1, string param2, int value2, string param3)
+        private string tip_make_equip_base_adv_2_param(string param1, int value1, string param2, int value2, string param3)
         {
             string str="";
             if (value1 > 0 && value2 > 0)

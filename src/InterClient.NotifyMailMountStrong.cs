@@ -711,7 +711,7 @@ int mailnewstate	 = mMsg.readInt();
 			});
 		}
         
-        private void netNotifyRearmResutl(ByteArray  mMsg) {
+        private void netNotifyRearmResult(ByteArray  mMsg) {
             int size = 0;
             Dictionary<object,object> rearmInfo = new Dictionary<object,object>();
             Dictionary<object, object> itemInfo;

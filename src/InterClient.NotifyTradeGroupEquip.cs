@@ -864,7 +864,7 @@ namespace InterMsg
             InterClientEvent.Call_NOTIFY_GUILD_LEVEL(null);
         }
 
-        private void cNotifyEveryDayWindowid(ByteArray  mMsg)
+        private void netNotifyEveryDayWindowId(ByteArray  mMsg)
         {
             InterClientEvent.Call_NOTIFY_EVERY_DAY_WINDOWID(mMsg.readInt());
         }

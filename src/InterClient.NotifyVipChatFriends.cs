@@ -34,7 +34,7 @@ namespace InterMsg
                     ig.mNameHeight = mMsg.readInt();
                     if (ig.mCloth > 100000000)
                     {
-                        ig = MapMeetSpecialHander(ig);
+                        ig = MapMeetSpecialHandler(ig);
                     }
 
                     mMap.mGhosts[ig.mID.ToString()] = ig;
@@ -61,7 +61,7 @@ namespace InterMsg
 
                     if (ig.mCloth > 100000000)
                     {
-                        ig = MapMeetSpecialHander(ig);
+                        ig = MapMeetSpecialHandler(ig);
                     }
 
                     mMap.mGhosts.Add(ig.mID.ToString(), ig);
@@ -70,7 +70,7 @@ namespace InterMsg
             
             InterClientEvent.Call_MAP_MEET(ig);
         }
-        private InterGhost MapMeetSpecialHander(InterGhost ig)
+        private InterGhost MapMeetSpecialHandler(InterGhost ig)
         {
             int job_id = 0;
             int gender_id = 0;

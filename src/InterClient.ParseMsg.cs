@@ -1629,7 +1629,7 @@ namespace InterMsg
 				this.netNotifyGuildLevel(this.mMsg);
 				break;
 			case 16357:
-				this.cNotifyEveryDayWindowid(this.mMsg);
+				this.netNotifyEveryDayWindowId(this.mMsg);
 				break;
 			case 16359:
 				this.netNotifyMainPlayerLocalPosition(this.mMsg);
@@ -1707,7 +1707,7 @@ namespace InterMsg
 				this.netNotifyChartPlayerFacade(this.mMsg);
 				break;
 			case 13473:
-				this.netNotifyRearmResutl(this.mMsg);
+				this.netNotifyRearmResult(this.mMsg);
 				break;
 			case 13474:
 			{
