@@ -306,69 +306,69 @@ namespace InterMsg
 		private string tip_make_equip_jiping(InterItem item, InterItemDef item_define)
 		{
 			string text = "";
-			string text2 = "";
-			text2 = this.tip_make_equip_jiping_base(PromptString.cItemTipMaxAC, item.mAddAC);
-			if (text2.Length > 0)
+			string attr_tip = "";
+			attr_tip = this.tip_make_equip_jiping_base(PromptString.cItemTipMaxAC, item.mAddAC);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
-			text2 = this.tip_make_equip_jiping_base(PromptString.cItemTipMaxMAC, item.mAddMAC);
-			if (text2.Length > 0)
+			attr_tip = this.tip_make_equip_jiping_base(PromptString.cItemTipMaxMAC, item.mAddMAC);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
-			text2 = this.tip_make_equip_jiping_base(PromptString.cItemTipMaxDC, item.mAddDC);
-			if (text2.Length > 0)
+			attr_tip = this.tip_make_equip_jiping_base(PromptString.cItemTipMaxDC, item.mAddDC);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
-			text2 = this.tip_make_equip_jiping_base(PromptString.cItemTipMaxMC, item.mAddMC);
-			if (text2.Length > 0)
+			attr_tip = this.tip_make_equip_jiping_base(PromptString.cItemTipMaxMC, item.mAddMC);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
-			text2 = this.tip_make_equip_jiping_base(PromptString.cItemTipMaxSC, item.mAddSC);
-			if (text2.Length > 0)
+			attr_tip = this.tip_make_equip_jiping_base(PromptString.cItemTipMaxSC, item.mAddSC);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
-			text2 = this.tip_make_equip_jiping_base("最大生命值", item.mAddHp);
-			if (text2.Length > 0)
+			attr_tip = this.tip_make_equip_jiping_base("最大生命值", item.mAddHp);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
-			text2 = this.tip_make_equip_jiping_base("最大魔法值", item.mAddMp);
-			if (text2.Length > 0)
+			attr_tip = this.tip_make_equip_jiping_base("最大魔法值", item.mAddMp);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
 			if (text.Length > 0)
 			{
@@ -779,71 +779,71 @@ namespace InterMsg
 				return "";
 			}
 			string text = "";
-			string text2 = "";
+			string plus_tip = "";
 			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipAC, ((InterEquipWindow)equip_window[window_pos]).mAddAC, ((InterEquipWindow)equip_window[window_pos]).mAddACMax, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
-				if (text2.Length > 0)
+				if (plus_tip.Length > 0)
 				{
-					text2 += "<br>";
+					plus_tip += "<br>";
 				}
-				text2 += text;
+				plus_tip += text;
 			}
 			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMAC, ((InterEquipWindow)equip_window[window_pos]).mAddMAC, ((InterEquipWindow)equip_window[window_pos]).mAddMACMax, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
-				if (text2.Length > 0)
+				if (plus_tip.Length > 0)
 				{
-					text2 += "<br>";
+					plus_tip += "<br>";
 				}
-				text2 += text;
+				plus_tip += text;
 			}
 			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipDC, ((InterEquipWindow)equip_window[window_pos]).mAddDC, ((InterEquipWindow)equip_window[window_pos]).mAddDCMax, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
-				if (text2.Length > 0)
+				if (plus_tip.Length > 0)
 				{
-					text2 += "<br>";
+					plus_tip += "<br>";
 				}
-				text2 += text;
+				plus_tip += text;
 			}
 			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMC, ((InterEquipWindow)equip_window[window_pos]).mAddMC, ((InterEquipWindow)equip_window[window_pos]).mAddMCMax, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
-				if (text2.Length > 0)
+				if (plus_tip.Length > 0)
 				{
-					text2 += "<br>";
+					plus_tip += "<br>";
 				}
-				text2 += text;
+				plus_tip += text;
 			}
 			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipSC, ((InterEquipWindow)equip_window[window_pos]).mAddSC, ((InterEquipWindow)equip_window[window_pos]).mAddSCMax, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
-				if (text2.Length > 0)
+				if (plus_tip.Length > 0)
 				{
-					text2 += "<br>";
+					plus_tip += "<br>";
 				}
-				text2 += text;
+				plus_tip += text;
 			}
 			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMaxHp, ((InterEquipWindow)equip_window[window_pos]).mAddHp, -1, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
-				if (text2.Length > 0)
+				if (plus_tip.Length > 0)
 				{
-					text2 += "<br>";
+					plus_tip += "<br>";
 				}
-				text2 += text;
+				plus_tip += text;
 			}
 			text = this.tip_make_equip_plus_LevelTip(PromptString.cItemTipMaxMp, ((InterEquipWindow)equip_window[window_pos]).mAddMp, -1, Strengthenlevel, strengthen_adds);
 			if (text.Length > 0)
 			{
-				if (text2.Length > 0)
+				if (plus_tip.Length > 0)
 				{
-					text2 += "<br>";
+					plus_tip += "<br>";
 				}
-				text2 += text;
+				plus_tip += text;
 			}
-			return text2;
+			return plus_tip;
 		}
 
 		private string tip_make_equip_plus_LevelTip(string domain, int min, int max, int Strengthenlevel, Dictionary<int, int> param)
@@ -1249,51 +1249,51 @@ namespace InterMsg
 		private string tip_make_equip_upgrade(InterItem item, InterItemDef item_define)
 		{
 			string text = "";
-			string text2 = "";
-			text2 = this.tip_make_equip_upgrade_base(PromptString.cItemTipMaxAC, item.mUpdAC);
-			if (text2.Length > 0)
+			string attr_tip = "";
+			attr_tip = this.tip_make_equip_upgrade_base(PromptString.cItemTipMaxAC, item.mUpdAC);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
-			text2 = this.tip_make_equip_upgrade_base(PromptString.cItemTipMaxMAC, item.mUpdMAC);
-			if (text2.Length > 0)
+			attr_tip = this.tip_make_equip_upgrade_base(PromptString.cItemTipMaxMAC, item.mUpdMAC);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
-			text2 = this.tip_make_equip_upgrade_base(PromptString.cItemTipMaxDC, item.mUpdDC);
-			if (text2.Length > 0)
+			attr_tip = this.tip_make_equip_upgrade_base(PromptString.cItemTipMaxDC, item.mUpdDC);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
-			text2 = this.tip_make_equip_upgrade_base(PromptString.cItemTipMaxMC, item.mUpdMC);
-			if (text2.Length > 0)
+			attr_tip = this.tip_make_equip_upgrade_base(PromptString.cItemTipMaxMC, item.mUpdMC);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
-			text2 = this.tip_make_equip_upgrade_base(PromptString.cItemTipMaxSC, item.mUpdSC);
-			if (text2.Length > 0)
+			attr_tip = this.tip_make_equip_upgrade_base(PromptString.cItemTipMaxSC, item.mUpdSC);
+			if (attr_tip.Length > 0)
 			{
 				if (text.Length > 0)
 				{
 					text += "<br>";
 				}
-				text += text2;
+				text += attr_tip;
 			}
 			if (text.Length > 0)
 			{
