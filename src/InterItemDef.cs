@@ -472,7 +472,7 @@ public static bool IsPosInDepot(int pos,  int add ) {/// /< 检验装载信息po
 
 public static bool IsPosInTreasureDepot(int pos) {/// /< 检验宝藏信息pos位置容量
 
-	if((TREASURE_DEPOT_BEGIN <= pos) && (pos <= TREASURE_DEPOT_END)) {
+	if((TREASURE_DEPOT_BEGIN <= pos) && (pos < TREASURE_DEPOT_END)) {
 		return true;
 	}
 	else {

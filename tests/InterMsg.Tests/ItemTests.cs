@@ -86,6 +86,12 @@ namespace InterMsg.Tests
         }
 
         [Fact]
+        public void TreasureDepotHoldsItsThreeHundredSixtySlots()
+        {
+            Assert.Equal((true, true, false), (InterItemDef.IsPosInTreasureDepot(2000), InterItemDef.IsPosInTreasureDepot(2359), InterItemDef.IsPosInTreasureDepot(2360)));
+        }
+
+        [Fact]
         public void SlotAddStoresDepotAndBagSlots()
         {
             using (Session s = new Session("15120 16214 i:12 i:24\n"))
