@@ -277,7 +277,7 @@ namespace InterMsg
             string result = "";
 
             //绑定处理
-            if ((item.mItemFlags & (byte)InterItem.ITEM_FLAG.ITEM_FLAG_BIND) != 0)
+            if ((item.mItemFlags & (byte)(InterItem.ITEM_FLAG.ITEM_FLAG_BIND | InterItem.ITEM_FLAG.ITEM_FLAG_USEBIND)) != 0)
             {
                 if ((item.mItemFlags & (byte)InterItem.ITEM_FLAG.ITEM_FLAG_BIND) != 0)
                 {

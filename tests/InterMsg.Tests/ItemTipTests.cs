@@ -28,6 +28,8 @@ namespace InterMsg.Tests
             Assert.Contains("3", tip["Need"]);
             Assert.Contains("75", tip["Dissipative"]);
             Assert.Contains("回复生命", tip["Desp"]);
+            item.mItemFlags = InterItem.ITEM_FLAG_USE_BIND;
+            Assert.Contains("金创药(使用绑定)", client.ItemTip(item, potion, null, null, false, false, false)["Name"]);
         }
     }
 }
