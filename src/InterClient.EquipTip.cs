@@ -625,7 +625,7 @@ namespace InterMsg
                     int contrastLuck = item_define_contrast.mLuck + item_Icontrast.mLuck - item_define_contrast.mCurse;
                     if (luck > 0)
                     {
-                        value = this.tip_make_equip_base_adv_contrastColor(PromptString.cColorValueAdv, PromptString.cItemTipLuck, luck, 0, (float)item_Icontrast.mLuck, "", this.get_equip_plus_attr(item, item_define, "mLuck"), 0);
+                        value = this.tip_make_equip_base_adv_contrastColor(PromptString.cColorValueAdv, PromptString.cItemTipLuck, luck, 0, (float)contrastLuck, "", this.get_equip_plus_attr(item, item_define, "mLuck"), 0);
                         if (value.Length > 0)
                         {
                             if (result.Length > 0)

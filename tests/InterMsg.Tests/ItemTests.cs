@@ -135,10 +135,14 @@ namespace InterMsg.Tests
 
             var tip = client.ItemTip(item, sword, null, null, false, false, false);
             var compared = client.ItemTip(item, sword, new InterItem { mTypeID = 20101 }, Sword(), true, false, false);
+            InterItemDef luckySword = Sword();
+            luckySword.mLuck = 5;
+            var luckCompared = client.ItemTip(new InterItem { mTypeID = 20101, mLuck = 2 }, Sword(), new InterItem { mTypeID = 20101 }, luckySword, true, false, false);
 
             Assert.Contains("屠龙刀(绑)", tip["Name"]);
             Assert.Contains("+30%", tip["Attribute"]);
             Assert.Contains("+30%", compared["Attribute"]);
+            Assert.Contains("幸运: [-][ff0000]+2[-]", luckCompared["Attribute"]);
             Assert.Contains("12", tip["Need"]);
             Assert.Contains(PromptString.cItemTipDC + ": ", tip["Attribute"]);
             Assert.Contains("-35", tip["Attribute"]);
