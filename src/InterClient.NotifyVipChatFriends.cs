@@ -618,7 +618,7 @@ namespace InterMsg
             if (mMainCharacter.mConsignSellItemsInfo.ContainsKey(position))
             {
                 tmp = (Dictionary<object, object>)mMainCharacter.mConsignSellItemsInfo[position];
-                if ((int)tmp["mItemStatus"] == 3)
+                if (consign_status == 3)
                 {
                     mMainCharacter.mConsignSellItemsInfo.Remove(position);
                 }                

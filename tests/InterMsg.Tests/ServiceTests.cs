@@ -144,13 +144,14 @@ namespace InterMsg.Tests
         }
 
         [Fact]
-        public void ConsignStatusChangeStoresNewAndUpdatesKnownItems()
+        public void ConsignStatusChangeStoresNewUpdatesKnownAndRemovesStatusThree()
         {
-            string script = "15120 16294 i:6 i:3600 i:1 i:900 i:1\n15120 16294 i:7 i:10 i:2 i:50 i:3\n15120 16294 i:6 i:1800 i:2 i:800 i:2\n";
+            string script = "15120 16294 i:6 i:3600 i:1 i:900 i:1\n15120 16294 i:7 i:10 i:2 i:50 i:3\n15120 16294 i:6 i:1800 i:2 i:800 i:2\n"
+                + "15120 16294 i:8 i:60 i:1 i:10 i:1\n15120 16294 i:8 i:0 i:1 i:10 i:3\n";
             using (Session s = new Session(script))
             {
                 s.Client.Ping(null, null);
-                for (int i = 0; i < 3; i++) s.Event("CONSIGN_ITEM_STATUS_CHANGE");
+                for (int i = 0; i < 5; i++) s.Event("CONSIGN_ITEM_STATUS_CHANGE");
                 Dictionary<object, object> info = s.Client.mMainCharacter.mConsignSellItemsInfo;
                 Assert.Equal(new object[] { 6 }, info.Keys);
                 var item = (Dictionary<object, object>)info[6];
