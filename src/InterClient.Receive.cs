@@ -53,7 +53,7 @@ namespace InterMsg
                                 else
                                 {
                                     byte[] tmp = new byte[mSock.Available];
-                                    mSock.Receive(tmp, 0, mSock.Available, SocketFlags.None);
+                                    mSock.Receive(tmp, 0, tmp.Length, SocketFlags.None);
                                     mMsg = tmp;
                                     break;
                                 }
