@@ -948,7 +948,7 @@ namespace InterMsg
 						":",
 						param[level],
 						"+",
-						min
+						max
 					}));
 				}
 			}
